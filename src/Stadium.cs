@@ -103,7 +103,7 @@ public class Stadium : MonoInstance<Stadium>, UIChangeEvenBase
 			stateMachine = new StateMachine<Stadium>( this );
 			stateMachine.setGlobalState( GlobalStadiumState.getInstance() );
 			clock = new Clock( GameController.totalMatchMinute );
-			if( GameController.gameMode == GameMode.SINGLE_MATCH )
+			if( GameController.gameMode == GameMode.QUICK_FIRE )
 			{
 				UIController.startUI = uiPrepareCreator;
 			}
@@ -173,7 +173,7 @@ public class Stadium : MonoInstance<Stadium>, UIChangeEvenBase
 					// Restoring progress: teams must exist before readProgress writes their stats,
 					// and the game resumes paused, with the state to return to chosen by the saved
 					// step.
-					if( GameController.gameMode != GameMode.SINGLE_MATCH && GameData.hasSavedProgress && !GameData.isGuessCoinQuit )
+					if( GameController.gameMode != GameMode.QUICK_FIRE && GameData.hasSavedProgress && !GameData.isGuessCoinQuit )
 					{
 						createTeams();
 						readProgress();
@@ -322,7 +322,7 @@ public class Stadium : MonoInstance<Stadium>, UIChangeEvenBase
 
     public void initState()
     {
-        if( GameController.gameMode == GameMode.SINGLE_MATCH )
+        if( GameController.gameMode == GameMode.QUICK_FIRE )
         {
             stateMachine.initState( StadiumPrepareState.getInstance() );// Setup begeni state machine
         }

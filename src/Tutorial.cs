@@ -218,7 +218,7 @@ public class Tutorial : MonoInstance<Tutorial>, UIBase, UIChangeEvenBase
             btOK.isClick = false;
             ojSkipDialog.SetActiveRecursively(false);
             Time.timeScale = 1;
-            if (GameController.gameMode == GameMode.QUICKFIRE)
+            if (GameController.gameMode == GameMode.QUICK_FIRE)
             {
                 UIController.instance.changeUI(UIPrepareCreator.instance, UIChangeType.FADE);
             }
@@ -275,7 +275,7 @@ public class Tutorial : MonoInstance<Tutorial>, UIBase, UIChangeEvenBase
     public UIHeadType getHeadType() { return UIHeadType.VS_SCORE; }
     public HeadTitleType getHeadTitleType()
     {
-        if (GameController.gameMode == GameMode.QUICKFIRE)
+        if (GameController.gameMode == GameMode.QUICK_FIRE)
         {
             return HeadTitleType.QUICK_FIRE;
         }

@@ -453,9 +453,7 @@ public class UIController : MonoInstance<UIController>{
 		
 		
 		
-		// The returned color is discarded here, so the curtain alpha is not reset by this call and
-		// the fade continues from its current value.
-		MathHelper.setAlpha(this.curtain.color,0);
+		this.curtain.color=MathHelper.setAlpha(this.curtain.color,0);
 		this.curtainCameraObject.SetActiveRecursively(true);
 		
 		uiHeadCoin.startMoveOut(1);

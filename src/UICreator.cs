@@ -4,14 +4,7 @@ public class UICreator {
 
 	private GameObject ojUI;
 
-	/// <summary>
-	/// Reads are always true and writes are ignored, so callers that clear it still destroy the
-	/// screen on hide.
-	/// </summary>
-	public bool willDestroy{
-		get{return true;}
-		set{}
-	}
+	public bool willDestroy;
 
 	public GameObject createUI(Transform transform,string UIPrefabName){
 

@@ -44,7 +44,7 @@ public class UIEndDown : MonoBehaviour,UIBase{
 	}
 	
 	public HeadTitleType getHeadTitleType(){
-		if(GameController.gameMode==GameMode.COMPETITION){
+		if(GameController.gameMode==GameMode.QUICK_FIRE){
 			return HeadTitleType.QUICK_FIRE;
 		}else{
 			return HeadTitleType.CHAMPIONSHIPS;

@@ -208,7 +208,7 @@ public class UIGameOver : MonoInstance<UIGameOver>,UIBase
         // value.
         imgMatchResult.texture = textureResultList[(int)Stadium.getInstance().matchResult];
 
-        if (GameController.gameMode == GameMode.COMPETITION)
+        if (GameController.gameMode == GameMode.QUICK_FIRE)
         {
 
             // Buttons are deactivated and never reactivated here; SetActiveRecursively(true) above
@@ -308,7 +308,7 @@ public class UIGameOver : MonoInstance<UIGameOver>,UIBase
 
     public HeadTitleType getHeadTitleType()
     {
-        if (GameController.gameMode == GameMode.COMPETITION)
+        if (GameController.gameMode == GameMode.QUICK_FIRE)
         {
             return HeadTitleType.QUICK_FIRE;
         }

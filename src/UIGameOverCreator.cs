@@ -19,7 +19,7 @@ public class UIGameOverCreator : MonoInstance<UIGameOverCreator>,UIBase{
 	
 	public void hide(){
 		MonoInstance<UIGameOver>.instance.hide();
-		// willDestroy always reads true, so the screen is destroyed after every hide.
+		// The screen is destroyed only when a back path marked it.
 		if(creator.willDestroy){
 			creator.desdroyUI();
 		}
@@ -39,7 +39,7 @@ public class UIGameOverCreator : MonoInstance<UIGameOverCreator>,UIBase{
 	}
 	
 	public HeadTitleType getHeadTitleType(){
-		if(GameController.gameMode==GameMode.COMPETITION){
+		if(GameController.gameMode==GameMode.QUICK_FIRE){
 			return HeadTitleType.QUICK_FIRE;
 		}else{
 			return HeadTitleType.CHAMPIONSHIPS;

@@ -76,11 +76,11 @@ public class UIGuessCoin : MonoInstance<UIGuessCoin>, UIBase{
 		
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			StartUIConfig.startType = StartUIType.TEAM_VS;
-			MonoInstance<UIController>.instance.fadeToNextScene();
+			MonoInstance<UIController>.instance.fadeToNextScene(0);
 			
 			// A toss that has already stopped is saved on Escape so that show() can restore the
 			// result after returning.
-			if(GameController.gameMode != GAME_MODE.QUICK_FIRE){
+			if(GameController.gameMode != GameMode.QUICK_FIRE){
 				if(coinState == CoinState.STOP){
 					GameData.hasSavedProgress = true;
 					GameData.isGuessCoinQuit = true;
@@ -341,7 +341,7 @@ public class UIGuessCoin : MonoInstance<UIGuessCoin>, UIBase{
 		return UIHeadType.COIN;
 	}
 	public HeadTitleType getHeadTitleType(){
-		if(GameController.gameMode == GAME_MODE.QUICK_FIRE){
+		if(GameController.gameMode == GameMode.QUICK_FIRE){
 			return HeadTitleType.QUICK_FIRE;
 		}else{
 			return HeadTitleType.CHAMPIONSHIPS;

@@ -39,7 +39,7 @@ public class UIGuessCoinCreator : MonoInstance<UIGuessCoinCreator>, UIBase{
 	}
 	
 	public HeadTitleType getHeadTitleType() {
-		if(GameController.gameMode == GAME_MODE.QUICK_FIRE){
+		if(GameController.gameMode == GameMode.QUICK_FIRE){
 			return HeadTitleType.QUICK_FIRE;
 		}else{
 			return HeadTitleType.CHAMPIONSHIPS;

@@ -36,7 +36,7 @@ public class UIMainMenu : MonoBehaviour,UIListEventBase,UIBase{
 	/// </summary>
 	void Start () {
 
-		if(GameController.gameMode == GameMode.CHAMPIONSHIP){
+		if(GameController.gameMode == GameMode.CHAMPIONSHIPS_GROUP || GameController.gameMode == GameMode.CHAMPIONSHIPS_KNOCK_OUT){
 			alignList.setItemToCenter(3);
 		}else if(GameController.gameMode == GameMode.TUTORIAL){
 			alignList.setItemToCenter(2);
@@ -73,7 +73,7 @@ public class UIMainMenu : MonoBehaviour,UIListEventBase,UIBase{
 		// Each flag is cleared before acting, so one click triggers one screen change.
 		if(btQuickFire.isClick){
 			btQuickFire.isClick = false;
-            GameController.gameMode = GameMode.QUICK_GAME;
+            GameController.gameMode = GameMode.QUICK_FIRE;
             UIController.instance.changeUI(uiTeamVS, UIChangeType.FADE);
 		}
 		if(btSetting.isClick){

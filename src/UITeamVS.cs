@@ -63,7 +63,7 @@ public class UITeamVS : MonoBehaviour,UIListEventBase,UIBase
         // creator otherwise.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (GameController.gameMode == GameMode.QUICK_GAME)
+            if (GameController.gameMode == GameMode.QUICK_FIRE)
             {
                 MonoInstance<UIController>.instance.changeUI(uiMainMenu, UIChangeType.FADE);
             }
@@ -77,7 +77,7 @@ public class UITeamVS : MonoBehaviour,UIListEventBase,UIBase
         if (btBack.isClick)
         {
             btBack.isClick = false;
-            if (GameController.gameMode == GameMode.QUICK_GAME)
+            if (GameController.gameMode == GameMode.QUICK_FIRE)
             {
                 MonoInstance<UIController>.instance.changeUI(uiMainMenu, UIChangeType.FADE);
             }
@@ -174,7 +174,7 @@ public class UITeamVS : MonoBehaviour,UIListEventBase,UIBase
         else {
             alignList.gameObject.SetActiveRecursively(false);
             ojUpDown.SetActiveRecursively(false);
-            imgOpponetTeamLogo.texture = MonoInstance<TeamLogo>.instance.getLogo(ChampionshipsController.getCurrentUserOpponent().name);
+            imgOpponetTeamLogo.texture = MonoInstance<TeamLogo>.instance.getLogo(GameController.userOpponetTeam);
         }
     }
     public void show()
@@ -182,9 +182,9 @@ public class UITeamVS : MonoBehaviour,UIListEventBase,UIBase
         gameObject.SetActiveRecursively(true);
         imgUserTeamLogo.texture = MonoInstance<TeamLogo>.instance.getLogo(UserCenter.getTeamName());
 
-        showOpponent(GameController.gameMode == GameMode.QUICK_GAME);
+        showOpponent(GameController.gameMode == GameMode.QUICK_FIRE);
         
-        if (GameController.gameMode != GameMode.QUICK_GAME)
+        if (GameController.gameMode != GameMode.QUICK_FIRE)
         {
 			ojPower.SetActiveRecursively(false);
 			ojTimer.SetActiveRecursively(false);
@@ -218,7 +218,7 @@ public class UITeamVS : MonoBehaviour,UIListEventBase,UIBase
 
     public HeadTitleType getHeadTitleType()
     {
-        if (GameController.gameMode == GameMode.QUICK_GAME)
+        if (GameController.gameMode == GameMode.QUICK_FIRE)
         {
             return HeadTitleType.QUICK_FIRE;
         }

@@ -1,0 +1,43 @@
+// Designer values for the screens of one part of the game (see Design).
+using System;
+using UnityEngine;
+
+namespace GameHost
+{
+	public static class DesignFlow
+	{
+		public static void fill()
+		{
+			Design.sizes["OperationHint.hints"] = Enum.GetValues( typeof( OperationHintType ) ).Length;
+			// The pause screen's title and buttons, which the halftime screen hides.
+			Design.setups["UIPause"] = delegate( Component c )
+			{
+				UIPause pause = (UIPause)c;
+				GameObject buttons = new GameObject( "ojPauseButtons" );
+				buttons.transform.parent = pause.transform;
+				pause.btResume.transform.parent = buttons.transform;
+				pause.btRestart.transform.parent = buttons.transform;
+				pause.btMainMenu.transform.parent = buttons.transform;
+				GameObject title = new GameObject( "imgPauseTitle" );
+				title.AddComponent<GUITexture>();
+				title.transform.parent = pause.transform;
+			};
+			Design.setups["UIHalftime"] = delegate( Component c )
+			{
+				UIHalftime halftime = (UIHalftime)c;
+				Transform pause = halftime.uiPause.transform;
+				for( int i = 0 ; i < pause.childCount ; i++ )
+				{
+					if( pause.GetChild( i ).name == "ojPauseButtons" )
+					{
+						halftime.ojPauseButtons = pause.GetChild( i ).gameObject;
+					}
+					if( pause.GetChild( i ).name == "imgPauseTitle" )
+					{
+						halftime.imgPauseTitle = pause.GetChild( i ).guiTexture;
+					}
+				}
+			};
+		}
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// FORWARD attacks toward +z.
+/// </summary>
+public enum AttackDirection
+{
+	FORWARD,
+	BACK
+}

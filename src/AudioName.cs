@@ -1,0 +1,7 @@
+public enum AudioName
+{
+	MENU,
+	MATCH_BACK,
+	NUM_UP,
+	SKILL_UP
+}

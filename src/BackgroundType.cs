@@ -1,0 +1,5 @@
+public enum BackgroundType
+{
+	NULL = -1,
+	STADIUM = 0
+}

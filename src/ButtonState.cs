@@ -1,0 +1,6 @@
+public enum ButtonState
+{
+	Normal,
+	Disable,
+	Actived
+}

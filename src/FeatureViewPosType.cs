@@ -1,0 +1,6 @@
+public enum FeatureViewPosType
+{
+	LEFT,
+	MIDDLE,
+	RIGHT
+}

@@ -1,0 +1,8 @@
+public enum GameStep
+{
+	INIT,
+	KICK,
+	PLAY,
+	INTERCEPTION,
+	EXTRA_POINT
+}

@@ -1,0 +1,7 @@
+public enum GroupType
+{
+	A,
+	B,
+	C,
+	D
+}

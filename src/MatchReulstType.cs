@@ -1,0 +1,6 @@
+public enum MatchReulstType
+{
+	Win,
+	Lose,
+	Planish
+}

@@ -1,0 +1,6 @@
+public enum OffensiveType
+{
+	RUN,
+	PASS,
+	FIELD_GOAL
+}

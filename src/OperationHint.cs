@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows and hides the hint object of each OperationHintType (hints is indexed by the type).
+/// </summary>
+public class OperationHint : MonoInstance<OperationHint>
+{
+	public GameObject[] hints;
+
+	public void playerHint( OperationHintType type )
+	{
+		hints[ ( int )type ].SetActiveRecursively( true );
+	}
+
+	public void stopHint( OperationHintType type )
+	{
+		hints[ ( int )type ].SetActiveRecursively( false );
+	}
+}

@@ -1,0 +1,4 @@
+public enum OperationHintType
+{
+	CHANGE_FORMATION
+}

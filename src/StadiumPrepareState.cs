@@ -1,0 +1,27 @@
+/// <summary>
+/// The upgrade screen before the match; its Play button creates the teams and goes to the opening
+/// kick-off, kicked by the side that does not take the ball first.
+/// </summary>
+public class StadiumPrepareState : State<Stadium>
+{
+	private static StadiumPrepareState instance = new StadiumPrepareState();
+
+	public static StadiumPrepareState getInstance()
+	{
+		return instance;
+	}
+
+	public override void execute( Stadium stadium , float deltaTime )
+	{
+		UIPrepare uiPrepare = MonoInstance<UIPrepare>.instance;
+		if( uiPrepare != null && uiPrepare.isTouchContinue )
+		{
+			uiPrepare.isTouchContinue = false;
+			stadium.createTeams();
+			StadiumEndDownState.startKickOff( stadium , stadium.isUserFirstOffensive ? stadium.redTeam : stadium.blueTeam );
+			UIHeadVS.instance.updateScore( true , 0 );
+			UIHeadVS.instance.updateScore( false , 0 );
+			stadium.stateMachine.changeState( StadiumSnapState.getInstance() );
+		}
+	}
+}

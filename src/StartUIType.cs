@@ -1,0 +1,6 @@
+public enum StartUIType
+{
+	WELCOME,
+	MAIN_MENU,
+	TEAM_VS
+}

@@ -1,0 +1,14 @@
+// Stand-in for Unity's KeyCode (not the real Unity engine): only a few keys.
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		None = 0,
+		Backspace = 8,
+		Tab = 9,
+		Return = 13,
+		Escape = 27,
+		Space = 32,
+		Menu = 319
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's Rigidbody (not the real Unity engine): no physics.
+namespace UnityEngine
+{
+	public class Rigidbody : Component
+	{
+	}
+}
