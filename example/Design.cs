@@ -23,6 +23,12 @@ namespace GameHost
 		public static Dictionary<string, Type[]> prefabs = new Dictionary<string, Type[]>();
 
 		/// <summary>
+		/// Where a field's object hangs: "Type.field" to the name of the field (of the same
+		/// component) holding its parent object; others hang from the component's own object.
+		/// </summary>
+		public static Dictionary<string, string> parents = new Dictionary<string, string>();
+
+		/// <summary>
 		/// Run on a component once its fields are wired, by type name.
 		/// </summary>
 		public static Dictionary<string, Action<Component>> setups = new Dictionary<string, Action<Component>>();
@@ -30,8 +36,14 @@ namespace GameHost
 		/// <summary>
 		/// Component types never made for an empty field: the game makes or finds them.
 		/// </summary>
-		public static Type[] notMade = {
-			typeof( Player ), typeof( Team ), typeof( UIStore ), typeof( UIUpgrade ), typeof( UIMoreCoins ), typeof( UIMainMenu ), typeof( UITeamVS )
+		public static Type[] neverMade = { typeof( Player ), typeof( Team ) };
+
+		/// <summary>
+		/// Component types that belong to a prefab's tree or stand alone in a level, so a level's
+		/// field of that type stays empty.
+		/// </summary>
+		public static Type[] madeInPrefabs = {
+			typeof( UIStore ), typeof( UIUpgrade ), typeof( UIMoreCoins ), typeof( UIMainMenu ), typeof( UITeamVS )
 		};
 
 		public static string[] materialNames;
@@ -55,6 +67,14 @@ namespace GameHost
 			values["Tutorial.skipButtonRect"] = new Rect( 0.85f, 0.85f, 0.15f, 0.15f );
 			values["UIStoreSwiper.textureOffset"] = 1.0f;
 			values["UIStoreSwiper.middlePos"] = 0.0f;
+
+			parents["UISelectTeam.ojWelcome"] = "ojDialog";
+			parents["UISelectTeam.ojIsChangeTeam"] = "ojDialog";
+			parents["UISelectTeam.btOk_Welcome"] = "ojWelcome";
+			parents["UISelectTeam.txtDialogDescribe_Welcome"] = "ojWelcome";
+			parents["UISelectTeam.btOK_ChangeTeam"] = "ojIsChangeTeam";
+			parents["UISelectTeam.btCancle_ChangeTeam"] = "ojIsChangeTeam";
+			parents["UISelectTeam.txtDialogDescribe_ChangeTeam"] = "ojIsChangeTeam";
 
 			sizes["UIController.backgroudTextures"] = 2;
 			sizes["UIHeadCoin.ojTitles"] = 7;

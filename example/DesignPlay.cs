@@ -8,6 +8,9 @@ namespace GameHost
 	{
 		public static void fill()
 		{
+			// SceneFlag.init fills an empty roster; the markers start hidden, as in the scene.
+			Design.sizes["SceneFlag.players"] = 0;
+			Design.setups["SceneFlag"] = delegate( Component c ) { ( (SceneFlag)c ).reset(); };
 		}
 	}
 }

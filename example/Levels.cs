@@ -49,6 +49,7 @@ namespace GameHost
 
 		private static List<Component> roots;
 		private static int buttonCount;
+		private static bool inPrefab;
 
 		/// <summary>
 		/// Registers the three levels and every Resources prefab with the engine.
@@ -63,6 +64,9 @@ namespace GameHost
 				Type type = Type.GetType( prefabNames[i] + ", Game" );
 				buildPrefab( prefabNames[i], type );
 			}
+			Engine.beginBuild();
+			Engine.registerPrefab( "UIMainMenu", new GameObject( "UIMainMenu" ) );
+			Engine.endBuild();
 			for( int i = 0 ; i < Design.materialNames.Length ; i++ )
 			{
 				Material material = new Material();
@@ -74,7 +78,6 @@ namespace GameHost
 		public static void buildLevel( Type[] types )
 		{
 			roots = new List<Component>();
-			buttonCount = 0;
 			for( int i = 0 ; i < types.Length ; i++ )
 			{
 				GameObject go = newObject( types[i].Name, null );
@@ -100,6 +103,8 @@ namespace GameHost
 		{
 			Engine.beginBuild();
 			List<Component> saved = roots;
+			bool savedInPrefab = inPrefab;
+			inPrefab = true;
 			roots = new List<Component>();
 			GameObject go = newObject( type.Name, null );
 			roots.Add( go.AddComponent( type ) );
@@ -109,6 +114,7 @@ namespace GameHost
 			}
 			wire( roots[0], 0 );
 			roots = saved;
+			inPrefab = savedInPrefab;
 			Engine.registerPrefab( name, go );
 			Engine.endBuild();
 			return go;
@@ -154,6 +160,14 @@ namespace GameHost
 				if( value != null )
 				{
 					field.SetValue( component, value );
+				}
+			}
+			for( int i = 0 ; i < fields.Length ; i++ )
+			{
+				string parent;
+				if( Design.parents.TryGetValue( type.Name + "." + fields[i].Name, out parent ) )
+				{
+					transformOf( fields[i].GetValue( component ) ).parent = transformOf( type.GetField( parent ).GetValue( component ) );
 				}
 			}
 			if( Design.setups.TryGetValue( type.Name, out setup ) )
@@ -211,7 +225,8 @@ namespace GameHost
 					return roots[i];
 				}
 			}
-			if( isSingleton( fieldType ) || Array.IndexOf( Design.notMade, fieldType ) >= 0 || depth > 4 )
+			if( isSingleton( fieldType ) || Array.IndexOf( Design.neverMade, fieldType ) >= 0 || depth > 4
+				|| ( !inPrefab && Array.IndexOf( Design.madeInPrefabs, fieldType ) >= 0 ) )
 			{
 				return null;
 			}
@@ -245,6 +260,12 @@ namespace GameHost
 			int cell = buttonCount++ % 1600;
 			go.transform.position = new Vector3( ( cell % 40 + 0.5f ) / 40.0f, ( cell / 40 + 0.5f ) / 40.0f, 1 );
 			go.guiTexture.pixelInset = new Rect( -10, -6, 20, 12 );
+		}
+
+		private static Transform transformOf( object value )
+		{
+			GameObject go = value as GameObject;
+			return go != null ? go.transform : ( (Component)value ).transform;
 		}
 
 		private static bool isObjectType( Type type )

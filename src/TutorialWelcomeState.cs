@@ -15,7 +15,7 @@ public class TutorialWelcomeState : State<Tutorial>
 	public override void enter( Tutorial tutorial )
 	{
 		// Entered from Tutorial.Awake: show() puts strInfo on screen.
-		tutorial.strInfo = "Welcome to Fanatical Bowl!\nLearn to play in a few steps.";
+		tutorial.strInfo = "Welcome!\nLearn to play in a few steps.";
 		tutorial.txtInfo.setText( tutorial.strInfo );
 		tutorial.timeRegulator.setTimePeriod( WELCOME_TIME );
 		tutorial.timeRegulator.reset();

@@ -27,6 +27,15 @@ public abstract class Game : IDisposable
 		Host.start();
 	}
 
+	/// <summary>
+	/// The first launch: the welcome dialog closed, the team confirmed, the main menu reached.
+	/// </summary>
+	protected void startAtMainMenu()
+	{
+		start();
+		run( "wait 2\nclick btOk_Welcome\nwait 1\nclick btConfirm\nwait 3" );
+	}
+
 	protected void run( string commands )
 	{
 		string[] lines = commands.Split( '\n' );
