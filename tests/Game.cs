@@ -2,6 +2,7 @@
 // file of its own, and the player's commands of the host.
 using System;
 using System.IO;
+using System.Reflection;
 using GameHost;
 using UnityEngine;
 using Xunit;
@@ -17,6 +18,35 @@ public abstract class Game : IDisposable
 		prefsFile = Path.Combine( Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString( "N" ) + ".txt" );
 		PlayerPrefs.filePath = prefsFile;
 		AppStoreBilling.testPaid = false;
+		freshStatics();
+	}
+
+	/// <summary>
+	/// Each test is a new run of the program: the game's static fields start as they do at launch.
+	/// </summary>
+	private static void freshStatics()
+	{
+		Engine.reset();
+		Type[] types = typeof( Stadium ).Assembly.GetTypes();
+		for( int i = 0 ; i < types.Length ; i++ )
+		{
+			if( types[i].ContainsGenericParameters )
+			{
+				continue;
+			}
+			FieldInfo[] fields = types[i].GetFields( BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic );
+			for( int j = 0 ; j < fields.Length ; j++ )
+			{
+				if( !fields[j].IsLiteral && !fields[j].IsInitOnly )
+				{
+					fields[j].SetValue( null, fields[j].FieldType.IsValueType ? Activator.CreateInstance( fields[j].FieldType ) : null );
+				}
+			}
+			if( types[i].TypeInitializer != null )
+			{
+				types[i].TypeInitializer.Invoke( null, null );
+			}
+		}
 	}
 
 	/// <summary>
