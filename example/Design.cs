@@ -104,6 +104,16 @@ namespace GameHost
 			prefabs["UITeamVS.prefabItem"] = new Type[] { typeof( UIAlignListItem ), typeof( UIHideSwitcher ) };
 			prefabs["UIStatistics.prefabMatchStatItem"] = new Type[] { typeof( UIMatchStatItem ), typeof( UIHideSwitcher ) };
 
+			// The coin packs' buttons are named apart from the item store's.
+			setups["UIMoreCoins"] = delegate( Component c )
+			{
+				MyButton[] packs = ( (UIMoreCoins)c ).btBuyList;
+				for( int i = 0 ; i < packs.Length ; i++ )
+				{
+					packs[i].gameObject.name = "btBuyPack" + i;
+				}
+			};
+
 			DesignUi.fill();
 			DesignData.fill();
 			DesignFlow.fill();

@@ -8,6 +8,21 @@ namespace GameHost
 	{
 		public static void fill()
 		{
+			string[] nested = {
+				"Tutorial.ojSkipDialog", "btOK btCancel txtSureSkip",
+				"Tutorial.ojOperations", "btJukeLeft btJukeRight btSpinLeft btSpinRight btSpeedUp btTackle",
+				"UIGuessCoin.ojDialog", "txtGuessResult txtGuessDescribe btNext btKick btReceive",
+				"UIGameOver.ojDialog", "btOk txtDialogDescribe",
+				"UIGameOver.ojUpgrade", "txtUpgradeCount",
+				"UISnap.ojChangeFormation", "btChangeLeft btChangeRight" };
+			for( int i = 0 ; i < nested.Length ; i += 2 )
+			{
+				string type = nested[i].Split( '.' )[0];
+				foreach( string field in nested[i + 1].Split( ' ' ) )
+				{
+					Design.parents[type + "." + field] = nested[i].Split( '.' )[1];
+				}
+			}
 			Design.sizes["OperationHint.hints"] = Enum.GetValues( typeof( OperationHintType ) ).Length;
 			// The pause screen's title and buttons, which the halftime screen hides.
 			Design.setups["UIPause"] = delegate( Component c )

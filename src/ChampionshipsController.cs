@@ -16,21 +16,21 @@ public static class ChampionshipsController
 	public const int TEAM_COUNT = 16;
 
 	public static int season;
-	public static ChampionshipsSchedule schedule = new ChampionshipsSchedule();
-	public static ChampionshipsTeamData[] allTeamsData = new ChampionshipsTeamData[TEAM_COUNT];
-	public static ChampionshipsGroup[] groups = new ChampionshipsGroup[4];
-	public static ChampionshipsPair[] knockout8in4Pairs = new ChampionshipsPair[4];
-	public static ChampionshipsPair[] knockout4in2Pairs = new ChampionshipsPair[2];
-	public static ChampionshipsPair superbowlPair = new ChampionshipsPair();
+	public static ChampionshipsSchedule schedule;
+	public static ChampionshipsTeamData[] allTeamsData;
+	public static ChampionshipsGroup[] groups;
+	public static ChampionshipsPair[] knockout8in4Pairs;
+	public static ChampionshipsPair[] knockout4in2Pairs;
+	public static ChampionshipsPair superbowlPair;
 
 	/// <summary>
 	/// Group positions meeting in each group round: 0-1 and 2-3, then 0-2 and 1-3, then 0-3 and 1-2.
 	/// </summary>
 	static readonly int[][] ROUND_ROBIN = { new int[]{ 0, 1, 2, 3 }, new int[]{ 0, 2, 1, 3 }, new int[]{ 0, 3, 1, 2 } };
 
-	static List<int> drawOrder = new List<int>();
-	static List<int> playedScores = new List<int>();
-	static int seasonEndDialogIndex = -1;
+	static List<int> drawOrder;
+	static List<int> playedScores;
+	static int seasonEndDialogIndex;
 
 	public static void startNewChampionships()
 	{
@@ -155,7 +155,11 @@ public static class ChampionshipsController
 		drawOrder = order;
 		playedScores = new List<int>();
 		seasonEndDialogIndex = -1;
-		schedule.round = 0;
+		schedule = new ChampionshipsSchedule();
+		allTeamsData = new ChampionshipsTeamData[TEAM_COUNT];
+		groups = new ChampionshipsGroup[4];
+		knockout8in4Pairs = new ChampionshipsPair[4];
+		knockout4in2Pairs = new ChampionshipsPair[2];
 		for( int i = 0; i < TEAM_COUNT; i++ )
 		{
 			allTeamsData[i] = new ChampionshipsTeamData();

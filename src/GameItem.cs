@@ -70,7 +70,7 @@ public static class GameItem
 	public static void update()
 	{
 		Stadium stadium = Stadium.getInstance();
-		if( stadium == usedInMatch || GameController.gameMode == GameMode.TUTORIAL || GameData.isInTutorial )
+		if( stadium == usedInMatch || GameData.isInTutorial )
 		{
 			return;
 		}

@@ -4,7 +4,7 @@
 /// </summary>
 public class GlobalStadiumState : State<Stadium>
 {
-	private static GlobalStadiumState instance = new GlobalStadiumState();
+	private static readonly GlobalStadiumState instance = new GlobalStadiumState();
 
 	public static GlobalStadiumState getInstance()
 	{

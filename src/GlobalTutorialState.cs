@@ -4,7 +4,7 @@
 /// </summary>
 public class GlobalTutorialState : State<Tutorial>
 {
-	private static GlobalTutorialState instance = new GlobalTutorialState();
+	private static readonly GlobalTutorialState instance = new GlobalTutorialState();
 
 	public static GlobalTutorialState getInstance()
 	{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 public static class PlayerFactory
 {
-	private static List<Player> players = new List<Player>();
+	private static List<Player> players;
 
 	public static Player createPlayer( Team team , int index )
 	{
@@ -26,12 +26,16 @@ public static class PlayerFactory
 			player = go.AddComponent<Player>();
 		}
 		player.init( team , index );
+		if( players == null )
+		{
+			players = new List<Player>();
+		}
 		players.Add( player );
 		return player;
 	}
 
 	public static void clear()
 	{
-		players.Clear();
+		players = null;
 	}
 }

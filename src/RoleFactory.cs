@@ -5,10 +5,14 @@ using System.Collections.Generic;
 /// </summary>
 public static class RoleFactory
 {
-	private static List<BaseRole> freeRoles = new List<BaseRole>();
+	private static List<BaseRole> freeRoles;
 
 	public static BaseRole getRole( RoleType type )
 	{
+		if( freeRoles == null )
+		{
+			freeRoles = new List<BaseRole>();
+		}
 		for( int i = freeRoles.Count - 1; i >= 0; i-- )
 		{
 			if( freeRoles[ i ].type == type )
@@ -25,12 +29,15 @@ public static class RoleFactory
 
 	public static void releaseRole( BaseRole role )
 	{
-		freeRoles.Add( role );
+		if( freeRoles != null )
+		{
+			freeRoles.Add( role );
+		}
 	}
 
 	public static void clear()
 	{
-		freeRoles.Clear();
+		freeRoles = null;
 	}
 
 	private static BaseRole createRole( RoleType type )

@@ -9,7 +9,7 @@ public class StadiumEndDownState : State<Stadium>
 {
 	private enum Phase { END_DOWN, QUARTER, HALFTIME, GAME_OVER }
 
-	private static StadiumEndDownState instance = new StadiumEndDownState();
+	private static readonly StadiumEndDownState instance = new StadiumEndDownState();
 
 	private Phase phase;
 

@@ -4,7 +4,7 @@
 /// </summary>
 public class StadiumGuessCoinState : State<Stadium>
 {
-	private static StadiumGuessCoinState instance = new StadiumGuessCoinState();
+	private static readonly StadiumGuessCoinState instance = new StadiumGuessCoinState();
 
 	public static StadiumGuessCoinState getInstance()
 	{

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class StadiumPauseState : State<Stadium>
 {
-	private static StadiumPauseState instance = new StadiumPauseState();
+	private static readonly StadiumPauseState instance = new StadiumPauseState();
 
 	public static StadiumPauseState getInstance()
 	{

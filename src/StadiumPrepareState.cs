@@ -4,7 +4,7 @@
 /// </summary>
 public class StadiumPrepareState : State<Stadium>
 {
-	private static StadiumPrepareState instance = new StadiumPrepareState();
+	private static readonly StadiumPrepareState instance = new StadiumPrepareState();
 
 	public static StadiumPrepareState getInstance()
 	{

@@ -4,7 +4,7 @@
 /// </summary>
 public class StadiumSetFormationState : State<Stadium>
 {
-	private static StadiumSetFormationState instance = new StadiumSetFormationState();
+	private static readonly StadiumSetFormationState instance = new StadiumSetFormationState();
 
 	public static StadiumSetFormationState getInstance()
 	{
@@ -28,7 +28,11 @@ public class StadiumSetFormationState : State<Stadium>
 	public override void execute( Stadium stadium , float deltaTime )
 	{
 		UISetFormation ui = stadium.uiSetFormation;
-		if( ui.btRun.isClick )
+		if( UnityEngine.Input.GetKeyDown( UnityEngine.KeyCode.Escape ) )
+		{
+			stadium.stateMachine.changeState( StadiumPauseState.getInstance() );
+		}
+		else if( ui.btRun.isClick )
 		{
 			choose( stadium , OffensiveType.RUN );
 		}

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class StadiumSnapState : State<Stadium>
 {
-	private static StadiumSnapState instance = new StadiumSnapState();
+	private static readonly StadiumSnapState instance = new StadiumSnapState();
 
 	/// <summary>
 	/// The teams of this down have lined up; a pause leaves it set, so the down goes on after it.

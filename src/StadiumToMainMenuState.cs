@@ -4,7 +4,7 @@
 /// </summary>
 public class StadiumToMainMenuState : State<Stadium>
 {
-	private static StadiumToMainMenuState instance = new StadiumToMainMenuState();
+	private static readonly StadiumToMainMenuState instance = new StadiumToMainMenuState();
 
 	public static StadiumToMainMenuState getInstance()
 	{

@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class TutorialDestoryState : State<Tutorial>
 {
-	private static TutorialDestoryState instance = new TutorialDestoryState();
+	private static readonly TutorialDestoryState instance = new TutorialDestoryState();
 
 	public static TutorialDestoryState getInstance()
 	{

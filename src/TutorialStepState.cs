@@ -11,7 +11,7 @@ public class TutorialStepState : State<Tutorial>
 	public const int TILT_FORWARD = 0, TILT_BACK = 1, TILT_LEFT = 2, TILT_RIGHT = 3, JUKE_LEFT = 4, JUKE_RIGHT = 5,
 		SPIN_LEFT = 6, SPIN_RIGHT = 7, SPEED_UP = 8, TACKLE = 9, PASS = 10;
 
-	private static string[] infos = {
+	private static readonly string[] infos = {
 		"Tilt the phone forward\nto run ahead",
 		"Tilt the phone back\nto run back",
 		"Tilt the phone left\nto run left",
@@ -24,7 +24,7 @@ public class TutorialStepState : State<Tutorial>
 		"Tilt to reach the runner\nand press Tackle",
 		"Tap a receiver\nto pass him the ball" };
 
-	private static TutorialStepState instance = new TutorialStepState();
+	private static readonly TutorialStepState instance = new TutorialStepState();
 
 	public int step;
 	private bool isPassDone;

@@ -5,7 +5,7 @@ public class TutorialWelcomeState : State<Tutorial>
 {
 	private const float WELCOME_TIME = 3.0f;
 
-	private static TutorialWelcomeState instance = new TutorialWelcomeState();
+	private static readonly TutorialWelcomeState instance = new TutorialWelcomeState();
 
 	public static TutorialWelcomeState getInstance()
 	{

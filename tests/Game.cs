@@ -1,8 +1,10 @@
 // What every test shares: a fresh engine with the game's own levels and prefabs, saved data in a
 // file of its own, and the player's commands of the host.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using GameHost;
 using UnityEngine;
 using Xunit;
@@ -21,31 +23,40 @@ public abstract class Game : IDisposable
 		freshStatics();
 	}
 
+	private static Dictionary<FieldInfo, object> launchValues;
+
 	/// <summary>
-	/// Each test is a new run of the program: the game's static fields start as they do at launch.
+	/// Each test is a new run of the program: the game's static fields get the values they had
+	/// at launch (arrays copied).
 	/// </summary>
 	private static void freshStatics()
 	{
 		Engine.reset();
-		Type[] types = typeof( Stadium ).Assembly.GetTypes();
-		for( int i = 0 ; i < types.Length ; i++ )
+		if( launchValues == null )
 		{
-			if( types[i].ContainsGenericParameters )
+			launchValues = new Dictionary<FieldInfo, object>();
+			Type[] types = typeof( Stadium ).Assembly.GetTypes();
+			for( int i = 0 ; i < types.Length ; i++ )
 			{
-				continue;
-			}
-			FieldInfo[] fields = types[i].GetFields( BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic );
-			for( int j = 0 ; j < fields.Length ; j++ )
-			{
-				if( !fields[j].IsLiteral && !fields[j].IsInitOnly )
+				if( types[i].ContainsGenericParameters )
 				{
-					fields[j].SetValue( null, fields[j].FieldType.IsValueType ? Activator.CreateInstance( fields[j].FieldType ) : null );
+					continue;
+				}
+				RuntimeHelpers.RunClassConstructor( types[i].TypeHandle );
+				FieldInfo[] fields = types[i].GetFields( BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic );
+				for( int j = 0 ; j < fields.Length ; j++ )
+				{
+					if( !fields[j].IsLiteral && !fields[j].IsInitOnly )
+					{
+						launchValues[fields[j]] = fields[j].GetValue( null );
+					}
 				}
 			}
-			if( types[i].TypeInitializer != null )
-			{
-				types[i].TypeInitializer.Invoke( null, null );
-			}
+		}
+		foreach( KeyValuePair<FieldInfo, object> pair in launchValues )
+		{
+			Array array = pair.Value as Array;
+			pair.Key.SetValue( null, array != null ? array.Clone() : pair.Value );
 		}
 	}
 

@@ -1,0 +1,191 @@
+using System.Collections.Generic;
+using GameHost;
+using UnityEngine;
+using Xunit;
+
+public class MatchTests : Game
+{
+	private Stadium s;
+
+	private void startMatch( GameMode mode , float minutes )
+	{
+		PlayerPrefs.SetInt( "hasSelectTeam" , 1 );
+		PlayerPrefs.SetInt( "isInTutorial" , 0 );
+		GameData.isLoaded = false;
+		start();
+		Engine.logExceptions = true;
+		GameController.gameMode = mode;
+		GameController.totalMatchMinute = minutes;
+		Engine.loadLevel( Levels.MATCH );
+		run( "wait 2" );
+		s = Stadium.getInstance();
+	}
+
+	private bool isIn( State<Stadium> state )
+	{
+		return s.stateMachine.isInState( state );
+	}
+
+	/// <summary>
+	/// One player's move on the screen shown: the play called, the snap, the end of the down, the breaks.
+	/// </summary>
+	private void advance()
+	{
+		string screen = Host.currentScreen();
+		if( MonoInstance<UIController>.instance.isChangingUI )
+		{
+			run( "wait 0.5" );
+		}
+		else if( screen == "UISetFormation" )
+		{
+			run( "click btRun" );
+		}
+		else if( screen == "UISnap" || screen == "UIEndDown" )
+		{
+			run( "tap 0.5 0.5" );
+		}
+		else if( screen == "UIQuarter" || screen == "UIHalftime" )
+		{
+			run( "click btResume" );
+		}
+		else
+		{
+			run( "wait 0.5" );
+		}
+	}
+
+	private void toPlay()
+	{
+		for( int i = 0 ; i < 40 && !( isIn( StadiumSnapState.getInstance() ) && s.currentCtrlTeam.isPlaying ) ; i++ )
+		{
+			advance();
+		}
+	}
+
+	private void endDown( DownResultType result , float line )
+	{
+		toPlay();
+		s.currentCtrlTeam.endDown( result , line );
+		run( "wait 2" );
+	}
+
+	/// <summary>
+	/// Quick game, kick-off returned to 10 m short of midfield: the user's 1st and 10 m.
+	/// </summary>
+	private void toUserFirstDown()
+	{
+		startMatch( GameMode.QUICK_FIRE , 8 );
+		run( "click btPlay\nwait 2" );
+		endDown( DownResultType.TACKLED , -10 );
+	}
+
+	[Fact]
+	public void quickGameIsPlayedToTheGameOver()
+	{
+		startMatch( GameMode.QUICK_FIRE , 0.2f );
+		int coins = GameData.coins;
+		run( "click btPlay\nwait 2\ntilt 0 1" );
+		List<string> screens = new List<string>();
+		for( int i = 0 ; i < 400 && Host.currentScreen() != "UIGameOverCreator" ; i++ )
+		{
+			screens.Add( Host.currentScreen() );
+			advance();
+		}
+		Assert.Equal( "UIGameOverCreator" , Host.currentScreen() );
+		Assert.Contains( "UIQuarter" , screens );
+		Assert.Contains( "UIHalftime" , screens );
+		Assert.True( s.clock.isMatchOver() );
+		Assert.Equal( coins + s.addCoins , GameData.coins );
+		Assert.Equal( 1 , GameData.statistics[0] );
+		Assert.Equal( s.blueTeam.score + ":" + s.redTeam.score , GameData.matchResultList[0] );
+		run( "wait 8" );
+		Assert.Equal( UIGameOver.GameOverInfoState.STOP , UIGameOver.state );
+		run( "click btBack\nclick btRestart\nwait 3" );
+		Assert.Equal( 0 , Engine.loadedLevel );
+	}
+
+	[Fact]
+	public void fourDownsShortTurnTheBallOver()
+	{
+		toUserFirstDown();
+		Assert.Same( s.blueTeam , s.currentCtrlTeam );
+		Assert.Equal( 0.0f , s.targetLine );
+		for( int down = 1 ; down <= 3 ; down++ )
+		{
+			endDown( DownResultType.TACKLED , -10 + down );
+			Assert.Equal( down + 1 , s.downCount );
+		}
+		endDown( DownResultType.INCOMPLETE , 5 );
+		Assert.Same( s.redTeam , s.currentCtrlTeam );
+		Assert.Equal( 1 , s.downCount );
+		Assert.Equal( -7.0f , s.scrimmageLine );
+	}
+
+	[Fact]
+	public void passingTheTargetLineIsAFirstDown()
+	{
+		toUserFirstDown();
+		endDown( DownResultType.TACKLED , -4 );
+		endDown( DownResultType.OUT_OF_BOUNDS , 2 );
+		Assert.Equal( 1 , s.downCount );
+		Assert.Equal( 1 , s.blueTeam.firstDownCount );
+		Assert.Equal( s.endZoneForward.yMin + 0.1f , s.targetLine );
+		Assert.Same( s.blueTeam , s.currentCtrlTeam );
+	}
+
+	[Fact]
+	public void touchdownScoresSixAndTheKickOne()
+	{
+		toUserFirstDown();
+		endDown( DownResultType.TOUCHDOWN , 40 );
+		Assert.Equal( 6 , s.blueTeam.score );
+		Assert.Equal( GameStep.EXTRA_POINT , s.gameStep );
+		run( "tap 0.5 0.5\nwait 2\nclick btKick\nwait 2" );
+		Assert.Equal( OffensiveType.FIELD_GOAL , s.offensiveType );
+		endDown( DownResultType.KICK_GOOD , s.scrimmageLine );
+		Assert.Equal( 7 , s.blueTeam.score );
+		Assert.Equal( GameStep.KICK , s.gameStep );
+		Assert.Same( s.blueTeam , s.currentCtrlTeam );
+	}
+
+	[Fact]
+	public void pauseFreezesTheDownAndResumeGoesOn()
+	{
+		toUserFirstDown();
+		toPlay();
+		run( "click btPause\nwait 0.1" );
+		Assert.Equal( "UIPause" , Host.currentScreen() );
+		Assert.Equal( 0.0f , Time.timeScale );
+		run( "click btResume\nwait 0.1" );
+		Assert.Equal( "UIPlaying" , Host.currentScreen() );
+		Assert.Equal( 1.0f , Time.timeScale );
+		Assert.True( isIn( StadiumSnapState.getInstance() ) && s.currentCtrlTeam.isPlaying );
+	}
+
+	[Fact]
+	public void aChampionshipMatchResumesWhereItWasLeft()
+	{
+		ChampionshipsController.startNewChampionships();
+		startMatch( GameMode.CHAMPIONSHIPS_GROUP , 8 );
+		Assert.Equal( "UIGuessCoinCreator" , Host.currentScreen() );
+		s.guessResult = true;
+		s.isGuessOver = true;
+		run( "wait 2\nclick btPlay\nwait 2" );
+		endDown( DownResultType.TACKLED , -10 );
+		endDown( DownResultType.TACKLED , -6 );
+		Assert.True( GameData.hasSavedProgress );
+		run( "tap 0.5 0.5\nwait 2\nclick btRun\nwait 2\nkey escape\nclick btMainMenu\nwait 3" );
+		Assert.Equal( 0 , Engine.loadedLevel );
+
+		GameData.isLoaded = false;
+		Engine.loadLevel( Levels.MATCH );
+		run( "wait 1" );
+		s = Stadium.getInstance();
+		Assert.Equal( "UIPause" , Host.currentScreen() );
+		Assert.Equal( 2 , s.downCount );
+		Assert.Equal( -6.0f , s.scrimmageLine );
+		Assert.Same( s.blueTeam , s.currentCtrlTeam );
+		run( "click btResume\nwait 2" );
+		Assert.Equal( "UISetFormation" , Host.currentScreen() );
+	}
+}
