@@ -20,6 +20,7 @@ public abstract class Game : IDisposable
 		prefsFile = Path.Combine( Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString( "N" ) + ".txt" );
 		PlayerPrefs.filePath = prefsFile;
 		AppStoreBilling.testPaid = false;
+		Engine.logExceptions = false;
 		freshStatics();
 	}
 

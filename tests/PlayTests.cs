@@ -13,7 +13,6 @@ public class PlayTests : Game
 		PlayerPrefs.SetInt( "hasSelectTeam" , 1 );
 		PlayerPrefs.SetInt( "isInTutorial" , 0 );
 		start();
-		Engine.logExceptions = true;
 		GameController.gameMode = GameMode.QUICK_FIRE;
 		GameController.totalMatchMinute = 8;
 		GameData.upgradeLevels[ ( int )SkillType.SHOOT ] = shootLevel;
