@@ -158,7 +158,7 @@ namespace GameHost
 			for( int i = 0 ; i < objects.Count ; i++ )
 			{
 				GUIText text = objects[i].GetComponent<GUIText>();
-				if( text != null && objects[i].active && objects[i].GetComponent<MyText>() != null && !string.IsNullOrEmpty( text.text ) )
+				if( text != null && text.enabled && objects[i].active && objects[i].GetComponent<MyText>() != null && !string.IsNullOrEmpty( text.text ) )
 				{
 					result.Add( objects[i].name + "=" + text.text );
 				}
