@@ -114,6 +114,9 @@ namespace GameHost
 				}
 			};
 
+			Animation.registerClip( "ui_headvs_user_add_score2", 1, "onAddScoreAnimOver", 1 );
+			Animation.registerClip( "ui_headvs_opponent_add_score2", 1, "onAddScoreAnimOver", 0 );
+
 			DesignUi.fill();
 			DesignData.fill();
 			DesignFlow.fill();

@@ -30,12 +30,19 @@ public class StadiumEndDownState : State<Stadium>
 		stadium.downCount = 1;
 		stadium.setCurrentStartScrimmageLine();
 		stadium.setTargetLine();
-		updateHead( stadium );
 	}
 
-	public static void updateHead( Stadium stadium )
+	/// <summary>
+	/// The scores are written at once here; after a score the header's animation event does it.
+	/// </summary>
+	public static void updateHead( Stadium stadium , bool isScore )
 	{
 		UIHeadVS head = UIHeadVS.instance;
+		if( isScore )
+		{
+			head.updateScore( true , 0 );
+			head.updateScore( false , 0 );
+		}
 		head.updateTime( stadium.clock.getLeftTime() );
 		head.updateQuarter( stadium.clock );
 		head.updateAttack( stadium.currentCtrlTeam.isUserTeam );
@@ -49,7 +56,7 @@ public class StadiumEndDownState : State<Stadium>
 		MonoInstance<SceneFlag>.instance.hideLine();
 		MonoInstance<CameraController>.instance.openEndCamera();
 		applyRules( stadium );
-		updateHead( stadium );
+		updateHead( stadium , false );
 		if( GameController.gameMode != GameMode.QUICK_FIRE )
 		{
 			stadium.saveProgress( false );
@@ -267,10 +274,7 @@ public class StadiumEndDownState : State<Stadium>
 
 	private void nextDown( Stadium stadium )
 	{
-		// The header's add-score animation event writes the score; this makes sure it is shown.
-		UIHeadVS.instance.updateScore( true , 0 );
-		UIHeadVS.instance.updateScore( false , 0 );
-		updateHead( stadium );
+		updateHead( stadium , false );
 		if( stadium.gameStep != GameStep.KICK && stadium.blueTeam.isOffensive )
 		{
 			stadium.stateMachine.changeState( StadiumSetFormationState.getInstance() );

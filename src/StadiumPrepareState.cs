@@ -19,8 +19,7 @@ public class StadiumPrepareState : State<Stadium>
 			uiPrepare.isTouchContinue = false;
 			stadium.createTeams();
 			StadiumEndDownState.startKickOff( stadium , stadium.isUserFirstOffensive ? stadium.redTeam : stadium.blueTeam );
-			UIHeadVS.instance.updateScore( true , 0 );
-			UIHeadVS.instance.updateScore( false , 0 );
+			StadiumEndDownState.updateHead( stadium , true );
 			stadium.stateMachine.changeState( StadiumSnapState.getInstance() );
 		}
 	}

@@ -155,8 +155,9 @@ public class TutorialStepState : State<Tutorial>
 		offence.opponent.isOffensive = false;
 		stadium.gameStep = GameStep.PLAY;
 		stadium.offensiveType = step == PASS ? OffensiveType.PASS : OffensiveType.RUN;
-		stadium.scrimmageLine = 0;
+		stadium.setCurrentStartScrimmageLine();
 		stadium.setTargetLine();
+		StadiumEndDownState.updateHead( stadium , true );
 		stadium.blueTeam.lineUp( stadium.scrimmageLine );
 		stadium.redTeam.lineUp( stadium.scrimmageLine );
 		tutorial.playerUser = stadium.blueTeam.userPlayer;

@@ -13,7 +13,6 @@ public class MatchTests : Game
 		PlayerPrefs.SetInt( "isInTutorial" , 0 );
 		GameData.isLoaded = false;
 		start();
-		Engine.logExceptions = true;
 		GameController.gameMode = mode;
 		GameController.totalMatchMinute = minutes;
 		Engine.loadLevel( Levels.MATCH );
@@ -131,6 +130,21 @@ public class MatchTests : Game
 		Assert.Equal( 1 , s.blueTeam.firstDownCount );
 		Assert.Equal( s.endZoneForward.yMin + 0.1f , s.targetLine );
 		Assert.Same( s.blueTeam , s.currentCtrlTeam );
+	}
+
+	[Fact]
+	public void anInterceptionTurnsTheBallOverWhereItWasCaught()
+	{
+		toUserFirstDown();
+		toPlay();
+		Player catcher = s.redTeam.players[0];
+		s.redTeam.ballHolder = catcher;
+		s.currentCtrlTeam.endDown( DownResultType.INTERCEPTION , catcher.transform.position.z );
+		run( "wait 2" );
+		Assert.Same( s.redTeam , s.currentCtrlTeam );
+		Assert.Equal( catcher.transform.position.z , s.scrimmageLine );
+		Assert.Equal( 1 , s.downCount );
+		Assert.False( GameData.hasSavedProgress );
 	}
 
 	[Fact]
