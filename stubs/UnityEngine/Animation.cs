@@ -62,22 +62,11 @@ namespace UnityEngine
 				AnimationState s;
 				if (!states.TryGetValue(name, out s))
 				{
-					s = new AnimationState(name);
+					s = new AnimationState();
 					states[name] = s;
 				}
 				return s;
 			}
-		}
-
-		public bool isPlaying
-		{
-			get { return playing; }
-		}
-
-		// The clip last played ("" for the default clip); a stand-in extra for tests.
-		public string clipPlaying
-		{
-			get { return playingClip; }
 		}
 
 		public bool Play()
@@ -105,7 +94,7 @@ namespace UnityEngine
 			Dictionary<string, AnimationState> copy = new Dictionary<string, AnimationState>();
 			foreach (KeyValuePair<string, AnimationState> pair in states)
 			{
-				AnimationState s = new AnimationState(pair.Key);
+				AnimationState s = new AnimationState();
 				s.layer = pair.Value.layer;
 				copy[pair.Key] = s;
 			}

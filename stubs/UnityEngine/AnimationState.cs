@@ -3,18 +3,7 @@ namespace UnityEngine
 {
 	public class AnimationState
 	{
-		string stateName;
 		int stateLayer;
-
-		public AnimationState(string name)
-		{
-			stateName = name;
-		}
-
-		public string name
-		{
-			get { return stateName; }
-		}
 
 		public int layer
 		{

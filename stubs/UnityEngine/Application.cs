@@ -8,11 +8,6 @@ namespace UnityEngine
 			get { return RuntimePlatform.WindowsPlayer; }
 		}
 
-		public static int loadedLevel
-		{
-			get { return Engine.loadedLevel; }
-		}
-
 		public static void LoadLevel(int index)
 		{
 			Engine.loadLevel(index);

@@ -11,7 +11,6 @@ namespace UnityEngine
 		public float fieldOfView
 		{
 			get { return fov; }
-			set { fov = value; }
 		}
 
 		public int pixelWidth

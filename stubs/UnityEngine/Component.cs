@@ -45,11 +45,6 @@ namespace UnityEngine
 			return (object)ownerObject == null ? null : ownerObject.GetComponent<T>();
 		}
 
-		public T[] GetComponentsInChildren<T>() where T : Component
-		{
-			return (object)ownerObject == null ? new T[0] : ownerObject.GetComponentsInChildren<T>();
-		}
-
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
 		{
 			return (object)ownerObject == null ? new T[0] : ownerObject.GetComponentsInChildren<T>(includeInactive);

@@ -3,13 +3,11 @@ namespace UnityEngine
 {
 	public sealed class GUIText : GUIElement
 	{
-		TextAnchor currentAnchor = TextAnchor.UpperLeft;
 		string currentText = "";
 
 		public TextAnchor anchor
 		{
-			get { return currentAnchor; }
-			set { currentAnchor = value; }
+			set { }
 		}
 
 		public string text

@@ -19,10 +19,6 @@ namespace UnityEngine
 		{
 		}
 
-		public GameObject() : this("New Game Object", true)
-		{
-		}
-
 		internal GameObject(string name, bool intoScene)
 		{
 			this.name = name;
@@ -49,21 +45,6 @@ namespace UnityEngine
 		public GUITexture guiTexture
 		{
 			get { return GetComponent<GUITexture>(); }
-		}
-
-		public GUIText guiText
-		{
-			get { return GetComponent<GUIText>(); }
-		}
-
-		public Animation animation
-		{
-			get { return GetComponent<Animation>(); }
-		}
-
-		public Renderer renderer
-		{
-			get { return GetComponent<Renderer>(); }
 		}
 
 		public int layer
@@ -145,11 +126,6 @@ namespace UnityEngine
 		}
 
 		// Like Unity: without includeInactive, objects whose own flag is off are skipped.
-		public T[] GetComponentsInChildren<T>() where T : Component
-		{
-			return GetComponentsInChildren<T>(false);
-		}
-
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
 		{
 			List<GameObject> all = new List<GameObject>();

@@ -1,5 +1,5 @@
 // Stand-in for Unity's Input (not the real Unity engine). The host sets mouse,
-// keys, touches and acceleration between frames; Engine.step() turns the changes
+// keys and acceleration between frames (there are no touches); Engine.step() turns the changes
 // into this frame's edges (GetMouseButtonDown/Up, GetKeyDown).
 using System.Collections.Generic;
 
@@ -39,11 +39,6 @@ namespace UnityEngine
 			mouseHeld = held;
 		}
 
-		public static void setTouches(Touch[] current)
-		{
-			touches = current == null ? new Touch[0] : (Touch[])current.Clone();
-		}
-
 		// GetKeyDown(key) is true on the next frame only.
 		public static void pressKey(KeyCode key)
 		{
@@ -81,7 +76,6 @@ namespace UnityEngine
 			frameUp = false;
 			pendingKeys.Clear();
 			frameKeys.Clear();
-			touches = new Touch[0];
 			accel = Vector3.zero;
 		}
 

@@ -1,14 +1,8 @@
-// Stand-in for Unity's KeyCode (not the real Unity engine): only a few keys.
+// Stand-in for Unity's KeyCode (not the real Unity engine): only the key the game reads.
 namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None = 0,
-		Backspace = 8,
-		Tab = 9,
-		Return = 13,
-		Escape = 27,
-		Space = 32,
-		Menu = 319
+		Escape = 27
 	}
 }

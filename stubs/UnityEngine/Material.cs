@@ -6,10 +6,5 @@ namespace UnityEngine
 		public Material()
 		{
 		}
-
-		public Material(string name)
-		{
-			this.name = name;
-		}
 	}
 }

@@ -2,7 +2,7 @@
 // file `filePath`, one key a line: <type tag> TAB <key> TAB <value>, with the tags
 // i (int), f (float), s (string); backslash, tab and newlines are escaped.
 // Loaded on first use, again after Engine.reset() or a change of filePath;
-// written on each Set, Delete and DeleteAll.
+// written on each Set and Save.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -137,11 +137,6 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
-		public static int GetInt(string key)
-		{
-			return GetInt(key, 0);
-		}
-
 		public static int GetInt(string key, int defaultValue)
 		{
 			object v;
@@ -156,11 +151,6 @@ namespace UnityEngine
 		{
 			data()[key] = value;
 			write();
-		}
-
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0f);
 		}
 
 		public static float GetFloat(string key, float defaultValue)
@@ -179,11 +169,6 @@ namespace UnityEngine
 			write();
 		}
 
-		public static string GetString(string key)
-		{
-			return GetString(key, "");
-		}
-
 		public static string GetString(string key, string defaultValue)
 		{
 			object v;
@@ -197,25 +182,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value)
 		{
 			data()[key] = value == null ? "" : value;
-			write();
-		}
-
-		public static bool HasKey(string key)
-		{
-			return data().ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			if (data().Remove(key))
-			{
-				write();
-			}
-		}
-
-		public static void DeleteAll()
-		{
-			data().Clear();
 			write();
 		}
 

@@ -172,10 +172,6 @@ namespace UnityEngine
 				}
 				return new Vector3(to360(ex), to360(ey), to360(ez));
 			}
-			set
-			{
-				this = Euler(value);
-			}
 		}
 
 		static float to360(double radians)

@@ -4,15 +4,12 @@ namespace UnityEngine
 {
 	public static class Random
 	{
-		static int currentSeed = 1;
 		static System.Random generator = new System.Random(1);
 
 		public static int seed
 		{
-			get { return currentSeed; }
 			set
 			{
-				currentSeed = value;
 				generator = new System.Random(value);
 			}
 		}

@@ -1,6 +1,4 @@
 // Stand-in for Unity's Rect (not the real Unity engine).
-using System.Globalization;
-
 namespace UnityEngine
 {
 	public struct Rect
@@ -18,18 +16,11 @@ namespace UnityEngine
 			rh = height;
 		}
 
-		public float x { get { return rx; } set { rx = value; } }
-		public float y { get { return ry; } set { ry = value; } }
-		public float width { get { return rw; } set { rw = value; } }
-		public float height { get { return rh; } set { rh = value; } }
-		public float xMin { get { return rx; } }
-		public float xMax { get { return rx + rw; } }
+		public float x { get { return rx; } }
+		public float y { get { return ry; } }
+		public float width { get { return rw; } }
+		public float height { get { return rh; } }
 		public float yMin { get { return ry; } }
 		public float yMax { get { return ry + rh; } }
-
-		public override string ToString()
-		{
-			return "(x:" + rx.ToString("F2", CultureInfo.InvariantCulture) + ", y:" + ry.ToString("F2", CultureInfo.InvariantCulture) + ", width:" + rw.ToString("F2", CultureInfo.InvariantCulture) + ", height:" + rh.ToString("F2", CultureInfo.InvariantCulture) + ")";
-		}
 	}
 }

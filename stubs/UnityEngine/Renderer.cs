@@ -3,12 +3,9 @@ namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		Material currentMaterial;
-
 		public Material material
 		{
-			get { return currentMaterial; }
-			set { currentMaterial = value; }
+			set { }
 		}
 	}
 }

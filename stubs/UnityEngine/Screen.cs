@@ -1,4 +1,4 @@
-// Stand-in for Unity's Screen (not the real Unity engine). The host may set the size.
+// Stand-in for Unity's Screen (not the real Unity engine).
 namespace UnityEngine
 {
 	public static class Screen
@@ -9,13 +9,11 @@ namespace UnityEngine
 		public static int width
 		{
 			get { return screenWidth; }
-			set { screenWidth = value; }
 		}
 
 		public static int height
 		{
 			get { return screenHeight; }
-			set { screenHeight = value; }
 		}
 	}
 }

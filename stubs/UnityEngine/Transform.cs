@@ -1,5 +1,5 @@
 // Stand-in for Unity's Transform (not the real Unity engine). A plain hierarchy:
-// world position = parent position + parent rotation * localPosition; rotations
+// world position = parent position + parent rotation * local position; rotations
 // compose; scale is kept per transform and does not scale children's positions.
 using System.Collections.Generic;
 
@@ -12,18 +12,6 @@ namespace UnityEngine
 		Vector3 localPos = Vector3.zero;
 		Quaternion localRot = Quaternion.identity;
 		Vector3 localScl = Vector3.one;
-
-		public Vector3 localPosition
-		{
-			get { return localPos; }
-			set { localPos = value; }
-		}
-
-		public Quaternion localRotation
-		{
-			get { return localRot; }
-			set { localRot = value; }
-		}
 
 		public Vector3 localScale
 		{
@@ -93,15 +81,9 @@ namespace UnityEngine
 			get { return rotation * Vector3.forward; }
 		}
 
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-		}
-
 		// Setting the parent keeps the world position and rotation.
 		public Transform parent
 		{
-			get { return parentTransform; }
 			set { Engine.setParent(this, value); }
 		}
 

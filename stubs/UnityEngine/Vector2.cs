@@ -1,6 +1,5 @@
 // Stand-in for Unity's Vector2 (not the real Unity engine).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -16,16 +15,10 @@ namespace UnityEngine
 		}
 
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-		public static Vector2 one { get { return new Vector2(1f, 1f); } }
 
 		public float magnitude
 		{
 			get { return (float)Math.Sqrt(x * x + y * y); }
-		}
-
-		public float sqrMagnitude
-		{
-			get { return x * x + y * y; }
 		}
 
 		public Vector2 normalized
@@ -51,29 +44,9 @@ namespace UnityEngine
 			return new Vector2(a.x - b.x, a.y - b.y);
 		}
 
-		public static Vector2 operator -(Vector2 a)
-		{
-			return new Vector2(-a.x, -a.y);
-		}
-
 		public static Vector2 operator *(Vector2 a, float d)
 		{
 			return new Vector2(a.x * d, a.y * d);
-		}
-
-		public static Vector2 operator *(float d, Vector2 a)
-		{
-			return new Vector2(a.x * d, a.y * d);
-		}
-
-		public static Vector2 operator /(Vector2 a, float d)
-		{
-			return new Vector2(a.x / d, a.y / d);
-		}
-
-		public override string ToString()
-		{
-			return "(" + x.ToString("F1", CultureInfo.InvariantCulture) + ", " + y.ToString("F1", CultureInfo.InvariantCulture) + ")";
 		}
 	}
 }
