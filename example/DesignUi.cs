@@ -10,6 +10,9 @@ namespace GameHost
 		{
 			Design.sizes["UIChampionshipsSwiper.swiperItems"] = 3;
 			Design.values["UIAchievementsSwiper.space"] = 1.0f;
+			// The video-ad button shows and hides with the header's ad group.
+			Design.parents["UIHeadCoin.btMovie"] = "ObjectButton";
+			Design.parents["UIHeadCoin.guiMovie"] = "ObjectButton";
 
 			// The main menu's list holds one item per flag.
 			Design.setups["UIMainMenu"] = delegate( Component c )

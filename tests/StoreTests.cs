@@ -104,4 +104,32 @@ public class StoreTests : Game
 		run( "drag 0.5 0.5 0.7 0.5\nwait 2" );
 		Assert.Equal( UIStoreSwiper.ShowPosType.MIDDLE, swiperPos() );
 	}
+
+	[Fact]
+	public void whatTheStoreSoldIsThereAfterARestart()
+	{
+		openStore();
+		run( "click btUpgradeList2\ndrag 0.3 0.5 0.9 0.5\nwait 2\nclick btBuyList2\nclick btEquipList2\nclick btBack\nwait 2" );
+		int coins = GameData.coins;
+		GameData.isLoaded = false;
+		start();
+		run( "wait 2\ntap 0.5 0.5\nwait 3\nclick btStore\nwait 2" );
+		Assert.Equal( coins.ToString(), UIHeadCoin.instance.txtCoins.text );
+		Assert.Equal( UpgradeLevel.LEVEL_1, UserCenter.getSkillUpgradeLevel( SkillType.SPEED ) );
+		Assert.Equal( "1", MonoInstance<UIStoreSwiper>.instance.uiStore.txtItemCountList[2].text );
+		Assert.True( GameItem.isItemEquiped( GameItem.Type.HELMET ) );
+	}
+
+	[Fact]
+	public void theVideoButtonHidesOnTheMainMenuAndFollowsTheAds()
+	{
+		startAtMainMenu();
+		Assert.Null( GameHost.Host.findButton( "btMovie" ) );
+		AdsService.videoReady = false;
+		run( "click btStore\nwait 2" );
+		Assert.Equal( ButtonState.Disable, GameHost.Host.findButton( "btMovie" ).state );
+		AdsService.videoReady = true;
+		run( "wait 1.5" );
+		Assert.Equal( ButtonState.Normal, GameHost.Host.findButton( "btMovie" ).state );
+	}
 }
