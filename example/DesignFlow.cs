@@ -23,6 +23,13 @@ namespace GameHost
 					Design.parents[type + "." + field] = nested[i].Split( '.' )[1];
 				}
 			}
+			// The formation change buttons sit in the corners that UISnap keeps out of the snap touch.
+			Design.setups["UISnap"] = delegate( Component c )
+			{
+				UISnap snap = (UISnap)c;
+				snap.btChangeLeft.transform.position = new Vector3( 0.1f, 0.17f, 1 );
+				snap.btChangeRight.transform.position = new Vector3( 0.9f, 0.17f, 1 );
+			};
 			Design.sizes["OperationHint.hints"] = Enum.GetValues( typeof( OperationHintType ) ).Length;
 			// The pause screen's title and buttons, which the halftime screen hides.
 			Design.setups["UIPause"] = delegate( Component c )

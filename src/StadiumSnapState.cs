@@ -52,6 +52,13 @@ public class StadiumSnapState : State<Stadium>
 			UIHeadVS.instance.updateTime( stadium.clock.getLeftTime() );
 			return;
 		}
+		// The change buttons swap the user's run and pass formations, one for each play.
+		if( Player.isClick( stadium.uiSnap.btChangeLeft ) || Player.isClick( stadium.uiSnap.btChangeRight ) )
+		{
+			stadium.offensiveType = stadium.offensiveType == OffensiveType.RUN ? OffensiveType.PASS : OffensiveType.RUN;
+			stadium.blueTeam.lineUp( stadium.scrimmageLine );
+			return;
+		}
 		Vector2 pos;
 		bool isDown;
 		bool isUp;

@@ -21,7 +21,8 @@ public class UIPlaying : MonoBehaviour, UIBase
 	public void show()
 	{
 		gameObject.SetActiveRecursively( true );
-		bool isOffensive = Stadium.getInstance().blueTeam.isOffensive;
+		// At a kick-off the kicking side (offensive at the snap) covers the return.
+		bool isOffensive = Stadium.getInstance().blueTeam.isOffensive != ( Stadium.getInstance().gameStep == GameStep.KICK );
 		btJuke.gameObject.active = isOffensive;
 		btSpin.gameObject.active = isOffensive;
 		btSpeedUp.gameObject.active = isOffensive;

@@ -23,9 +23,9 @@ public class UISnap : MonoBehaviour ,UIBase
 		this.gameObject.SetActiveRecursively(true);
 		// The match background track is started each time the snap panel opens.
 		MonoInstance<AudioController>.instance.playSound(AudioName.MATCH_BACK);
-		// The formation change hint appears only after the opening step, when the blue team
+		// The formation change hint appears only outside a kick-off, when the blue team
 		// attacks and is not kicking a field goal; otherwise the change control is hidden.
-		if(Stadium.getInstance().gameStep!=GameStep.INIT &&
+		if(Stadium.getInstance().gameStep!=GameStep.KICK &&
 			Stadium.getInstance().blueTeam.isOffensive &&
 			Stadium.getInstance().offensiveType != OffensiveType.FIELD_GOAL){
 			

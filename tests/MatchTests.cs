@@ -202,4 +202,79 @@ public class MatchTests : Game
 		run( "click btResume\nwait 2" );
 		Assert.Equal( "UISetFormation" , Host.currentScreen() );
 	}
+
+	[Fact]
+	public void aTwoPointRunScoresTwo()
+	{
+		toUserFirstDown();
+		endDown( DownResultType.TOUCHDOWN , 40 );
+		run( "tap 0.5 0.5\nwait 2\nclick btRun\nwait 2\ntap 0.5 0.5\ntilt 0 1\nwait 3" );
+		Assert.Equal( 8 , s.blueTeam.score );
+		Assert.Equal( GameStep.KICK , s.gameStep );
+	}
+
+	[Fact]
+	public void aFieldGoalScoresThreeAndTheKickerCoversTheKickOff()
+	{
+		toUserFirstDown();
+		endDown( DownResultType.TACKLED , 25 );
+		run( "tap 0.5 0.5\nwait 2\nclick btKick\nwait 2\ntap 0.5 0.5\nwait 3" );
+		Assert.Equal( DownResultType.KICK_GOOD , s.blueTeam.downResult );
+		Assert.Equal( 3 , s.blueTeam.score );
+		run( "tap 0.5 0.5\nwait 2\ntap 0.5 0.5" );
+		Assert.Equal( GameStep.KICK , s.gameStep );
+		Assert.NotNull( Host.findButton( "btTackle" ) );
+		Assert.Null( Host.findButton( "btJuke" ) );
+	}
+
+	[Fact]
+	public void theChangeButtonsSwapTheRunAndPassFormations()
+	{
+		toUserFirstDown();
+		run( "tap 0.5 0.5\nwait 2\nclick btRun\nwait 2\nclick btChangeLeft" );
+		Assert.Equal( OffensiveType.PASS , s.offensiveType );
+		Assert.Equal( 3 , s.blueTeam.ballReceivers.Count );
+		run( "click btChangeRight" );
+		Assert.Equal( OffensiveType.RUN , s.offensiveType );
+		Assert.Equal( "UISnap" , screen() );
+	}
+
+	[Fact]
+	public void theClockEndsTheQuarterThenTheGame()
+	{
+		toUserFirstDown();
+		s.clock.setTime( 119 );
+		run( "tap 0.5 0.5\nwait 2\nclick btRun\nwait 2\ntap 0.5 0.5\ntilt 0 1\nwait 3\ntap 0.5 0.5\nwait 2" );
+		Assert.Equal( "UIQuarter" , screen() );
+		run( "click btResume\nwait 2" );
+		Assert.Equal( 2 , s.clock.currenQuarter );
+		Assert.Equal( "2:00" , s.clock.getLeftTime() );
+		s.clock.setTime( 479 );
+		toPlay();
+		run( "wait 3\ntap 0.5 0.5\nwait 2" );
+		Assert.Equal( "UIGameOverCreator" , screen() );
+	}
+
+	[Fact]
+	public void theSeasonEndDialogFollowsTheFinal()
+	{
+		ChampionshipsController.startNewChampionships();
+		for( int i = 0 ; i < ChampionshipsController.ROUND_COUNT - 1 ; i++ )
+		{
+			ChampionshipsController.recordUserMatch( 21 , 0 );
+		}
+		GameController.userOpponetTeam = ChampionshipsController.getCurrentUserOpponent().name;
+		startMatch( GameMode.CHAMPIONSHIPS_KNOCK_OUT , 0.2f );
+		s.isGuessOver = true;
+		run( "wait 2\nclick btPlay\nwait 2" );
+		for( int i = 0 ; i < 400 && screen() != "UIGameOverCreator" ; i++ )
+		{
+			advance();
+		}
+		run( "wait 2" );
+		Assert.True( UIGameOver.isShowDialog );
+		Assert.Equal( s.blueTeam.score >= s.redTeam.score ? 0 : 4 , UIGameOver.indexDialogDescribe );
+		run( "click btBack\nclick btOk\nclick btNext\nwait 3" );
+		Assert.Equal( 0 , Engine.loadedLevel );
+	}
 }
