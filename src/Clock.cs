@@ -71,7 +71,8 @@ public class Clock
 	{
 		currenQuarter = 1;
 		quarterTime = time;
-		while( quarterTime > quarterSeconds && currenQuarter < QUARTER_COUNT )
+		// An exact quarter end, saved at a break, stands for the start of the next quarter.
+		while( quarterTime >= quarterSeconds && currenQuarter < QUARTER_COUNT )
 		{
 			quarterTime -= quarterSeconds;
 			currenQuarter++;

@@ -217,7 +217,8 @@ public class Player : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A touch or mouse press begun this frame, in pixels; none on the tutorial's skip button.
+	/// A touch or mouse press begun this frame, in pixels; none on the tutorial's skip button or on
+	/// a shown button of the play's screen.
 	/// </summary>
 	public static bool getTap( out Vector2 pos )
 	{
@@ -234,6 +235,6 @@ public class Player : MonoBehaviour
 		{
 			return false;
 		}
-		return getTutorial() == null || getTutorial().isInInputRect();
+		return ( getTutorial() == null || getTutorial().isInInputRect() ) && !Stadium.getInstance().uiPlaying.isOnButton( pos );
 	}
 }

@@ -103,6 +103,8 @@ public class Stadium : MonoInstance<Stadium>, UIChangeEvenBase
 			stateMachine = new StateMachine<Stadium>( this );
 			stateMachine.setGlobalState( GlobalStadiumState.getInstance() );
 			clock = new Clock( GameController.totalMatchMinute );
+			// A match left mid-down must not leave the next one's snap lined up already.
+			StadiumSnapState.hasOnceDone = false;
 			if( GameController.gameMode == GameMode.QUICK_FIRE )
 			{
 				UIController.startUI = uiPrepareCreator;

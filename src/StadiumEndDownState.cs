@@ -57,13 +57,18 @@ public class StadiumEndDownState : State<Stadium>
 		MonoInstance<CameraController>.instance.openEndCamera();
 		applyRules( stadium );
 		updateHead( stadium , false );
+		saveChampionship( stadium );
+		phase = Phase.END_DOWN;
+		MonoInstance<UIController>.instance.changeUI( stadium.uiEndDown , UIChangeType.FADE );
+	}
+
+	private static void saveChampionship( Stadium stadium )
+	{
 		if( GameController.gameMode != GameMode.QUICK_FIRE )
 		{
 			stadium.saveProgress( false );
 			GameData.saveData();
 		}
-		phase = Phase.END_DOWN;
-		MonoInstance<UIController>.instance.changeUI( stadium.uiEndDown , UIChangeType.FADE );
 	}
 
 	private void applyRules( Stadium stadium )
@@ -215,8 +220,6 @@ public class StadiumEndDownState : State<Stadium>
 			{
 				stadium.isButtonSecondHalf = false;
 				stadium.clock.nextQuarter();
-				// The side that received the opening kick-off kicks the second half.
-				startKickOff( stadium , stadium.isUserFirstOffensive ? stadium.blueTeam : stadium.redTeam );
 				nextDown( stadium );
 			}
 			break;
@@ -263,6 +266,10 @@ public class StadiumEndDownState : State<Stadium>
 		else if( stadium.clock.isHalfOver() )
 		{
 			phase = Phase.HALFTIME;
+			// The side that received the opening kick-off kicks the second half; saved with the
+			// break, so a match left here resumes with that kick-off.
+			startKickOff( stadium , stadium.isUserFirstOffensive ? stadium.blueTeam : stadium.redTeam );
+			saveChampionship( stadium );
 			uiController.changeUI( stadium.uiHalftime , UIChangeType.FADE );
 		}
 		else

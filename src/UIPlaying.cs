@@ -58,6 +58,22 @@ public class UIPlaying : MonoBehaviour, UIBase
 		return HeadTitleType.CHAMPIONSHIPS;
 	}
 
+	/// <summary>
+	/// Whether a point in pixels is on one of the shown buttons.
+	/// </summary>
+	public bool isOnButton( Vector2 pos )
+	{
+		MyButton[] buttons = { btPause , btJuke , btSpin , btSpeedUp , btTackle };
+		foreach( MyButton button in buttons )
+		{
+			if( button.gameObject.active && MathHelper.isInRect( button.getScreenRect() , pos ) )
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
 	public void enableButtons()
 	{
 		setIgnoreInput( false );

@@ -69,6 +69,29 @@ public class MatchTests : Game
 	}
 
 	/// <summary>
+	/// The match level again after it was left, as the menu's Play loads it.
+	/// </summary>
+	private void reload()
+	{
+		GameData.isLoaded = false;
+		Engine.loadLevel( Levels.MATCH );
+		run( "wait 1" );
+		s = Stadium.getInstance();
+	}
+
+	/// <summary>
+	/// The next down played with the clock set to the time given, ended by a tackle after a second.
+	/// </summary>
+	private void playDownFrom( float time )
+	{
+		s.clock.setTime( time );
+		toPlay();
+		run( "wait 1" );
+		s.currentCtrlTeam.endDown( DownResultType.TACKLED , s.scrimmageLine );
+		run( "wait 2\ntap 0.5 0.5\nwait 2" );
+	}
+
+	/// <summary>
 	/// Quick game, kick-off returned to 10 m short of midfield: the user's 1st and 10 m.
 	/// </summary>
 	private void toUserFirstDown()
@@ -191,16 +214,51 @@ public class MatchTests : Game
 		run( "tap 0.5 0.5\nwait 2\nclick btRun\nwait 2\nkey escape\nclick btMainMenu\nwait 3" );
 		Assert.Equal( 0 , Engine.loadedLevel );
 
-		GameData.isLoaded = false;
-		Engine.loadLevel( Levels.MATCH );
-		run( "wait 1" );
-		s = Stadium.getInstance();
+		reload();
 		Assert.Equal( "UIPause" , Host.currentScreen() );
 		Assert.Equal( 2 , s.downCount );
 		Assert.Equal( -6.0f , s.scrimmageLine );
 		Assert.Same( s.blueTeam , s.currentCtrlTeam );
 		run( "click btResume\nwait 2" );
 		Assert.Equal( "UISetFormation" , Host.currentScreen() );
+	}
+
+	[Fact]
+	public void aChampionshipLeftAtABreakResumesInTheNextQuarter()
+	{
+		ChampionshipsController.startNewChampionships();
+		startMatch( GameMode.CHAMPIONSHIPS_GROUP , 8 );
+		s.isGuessOver = true;
+		run( "wait 2\nclick btPlay\nwait 2" );
+		endDown( DownResultType.TACKLED , -10 );
+		playDownFrom( 119.5f );
+		Assert.Equal( "UIQuarter" , screen() );
+		run( "click btMainMenu\nwait 3" );
+		reload();
+		Assert.Equal( 2 , s.clock.currenQuarter );
+		Assert.Equal( "2:00" , s.clock.getLeftTime() );
+		run( "click btResume\nwait 2" );
+		playDownFrom( 239.5f );
+		Assert.Equal( "UIHalftime" , screen() );
+		run( "click btResume\nwait 2\nkey escape\nclick btMainMenu\nwait 3" );
+		reload();
+		Assert.Equal( 3 , s.clock.currenQuarter );
+		Assert.Equal( GameStep.KICK , s.gameStep );
+		run( "click btResume\nwait 2\ntap 0.5 0.5\nwait 1" );
+		Assert.Equal( "1:59" , s.clock.getLeftTime() );
+	}
+
+	[Fact]
+	public void aMatchLeftFromThePauseLeavesTheNextOneToLineUp()
+	{
+		toUserFirstDown();
+		toPlay();
+		run( "key escape\nclick btMainMenu\nwait 3" );
+		reload();
+		run( "click btPlay\nwait 2" );
+		Assert.Equal( "UISnap" , screen() );
+		run( "tap 0.5 0.5" );
+		Assert.True( s.currentCtrlTeam.isPlaying );
 	}
 
 	[Fact]

@@ -123,6 +123,16 @@ public class PlayTests : Game
 		Assert.Same( defender , red.ballHolder );
 	}
 
+	[Fact]
+	public void thePauseButtonDoesNotThrow()
+	{
+		startMatch( 0 );
+		snap( OffensiveType.PASS , 0 );
+		run( "click btPause\nwait 0.1" );
+		Assert.Equal( "UIPause" , screen() );
+		Assert.NotNull( blue.ballHolder );
+	}
+
 	[Theory]
 	[InlineData( 0 , DownResultType.KICK_MISSED )]
 	[InlineData( 3 , DownResultType.KICK_GOOD )]
