@@ -158,7 +158,8 @@ public class Player : MonoBehaviour
 		{
 			return false;
 		}
-		if( team.isUserTeam )
+		// The tutorial's practice is neither a quick nor a career game.
+		if( team.isUserTeam && getTutorial() == null )
 		{
 			StatisticsSystem.onTackle( isQuickGame() );
 		}

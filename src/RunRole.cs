@@ -115,12 +115,15 @@ public class RunRole : BaseRole
 		jukeSide = ( isLeft ? -1.0f : 1.0f ) * player.getAttackSign();
 		player.evade( SkillType.JUKE );
 		animationCtrl.play( PlayerAnimationCtrl.JUKE );
-		StatisticsSystem.onJuke( Player.isQuickGame() );
 		Tutorial tutorial = Player.getTutorial();
 		if( tutorial != null )
 		{
 			tutorial.isJukeLeft |= isLeft;
 			tutorial.isJukeRight |= !isLeft;
+		}
+		else
+		{
+			StatisticsSystem.onJuke( Player.isQuickGame() );
 		}
 	}
 
@@ -133,12 +136,15 @@ public class RunRole : BaseRole
 		jukeSide = 0.0f;
 		player.evade( SkillType.SPIN );
 		animationCtrl.play( PlayerAnimationCtrl.SPIN );
-		StatisticsSystem.onSpin( Player.isQuickGame() );
 		Tutorial tutorial = Player.getTutorial();
 		if( tutorial != null )
 		{
 			tutorial.isSpinLeft |= isLeft;
 			tutorial.isSpinRight |= !isLeft;
+		}
+		else
+		{
+			StatisticsSystem.onSpin( Player.isQuickGame() );
 		}
 	}
 

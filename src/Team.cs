@@ -176,7 +176,12 @@ public class Team : MonoBehaviour
 	public void throwBall( Player quarterback , Player receiver )
 	{
 		launchBall( quarterback , receiver , parameter.d_passSpeed );
-		if( isUserTeam )
+		Tutorial tutorial = Player.getTutorial();
+		if( tutorial != null )
+		{
+			tutorial.isActionOver = true;
+		}
+		else if( isUserTeam )
 		{
 			StatisticsSystem.onPass();
 		}

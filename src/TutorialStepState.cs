@@ -2,9 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// The tutorial's steps in order: each shows its text and hint and waits for the flag the play
-/// sets on Tutorial (the pass step for the end of the passing down). The user runs with the ball,
-/// then defends for the tackle, then throws; a down that ends before its step is done starts
-/// again. After the last step the tutorial is done.
+/// sets on Tutorial (the pass step for the end of a down whose ball was thrown). The user runs
+/// with the ball, then defends for the tackle, then throws; a down that ends before its step is
+/// done starts again. After the last step the tutorial is done.
 /// </summary>
 public class TutorialStepState : State<Tutorial>
 {
@@ -74,7 +74,7 @@ public class TutorialStepState : State<Tutorial>
 		{
 			return false;
 		}
-		if( step == PASS )
+		if( step == PASS && tutorial.isActionOver )
 		{
 			isPassDone = true;
 		}
@@ -118,7 +118,7 @@ public class TutorialStepState : State<Tutorial>
 	{
 		tutorial.isTiltForwad = tutorial.isTiltBack = tutorial.isTiltLeft = tutorial.isTiltRight = false;
 		tutorial.isJukeLeft = tutorial.isJukeRight = tutorial.isSpinLeft = tutorial.isSpinRight = false;
-		tutorial.isSpeedUp = tutorial.isTackle = isPassDone = false;
+		tutorial.isSpeedUp = tutorial.isTackle = tutorial.isActionOver = isPassDone = false;
 		tutorial.strInfo = infos[ step ];
 		tutorial.txtInfo.setText( tutorial.strInfo );
 		tutorial.isShowOperation = step >= JUKE_LEFT && step <= TACKLE;

@@ -33,8 +33,11 @@ public class TutorialTests : Game
 			run( "click btTackle\nwait 0.3" );
 		}
 		Assert.Contains( "pass" , info() );
+		run( "wait 10" );
+		Assert.Contains( "pass" , info() );
 		run( "tap 0.5 0.5\nwait 5" );
 		Assert.Equal( "UIPrepareCreator" , screen() );
+		Assert.Equal( new int[ GameData.statistics.Length ] , GameData.statistics );
 		Assert.False( GameData.isInTutorial );
 		Assert.Null( MonoInstance<Tutorial>.instance );
 		run( "click btPlay\nwait 2" );
