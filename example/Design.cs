@@ -65,7 +65,8 @@ namespace GameHost
 			values["UISnap.excludeRectForTouchContinue_right"] = new Rect( 0.8f, 0, 0.2f, 0.35f );
 			values["UIPrepare.exclusiveTouchContinueRect"] = new Rect( 0, 0, 1, 0.3f );
 			values["Tutorial.skipButtonRect"] = new Rect( 0.85f, 0.85f, 0.15f, 0.15f );
-			values["UIStoreSwiper.textureOffset"] = 1.0f;
+			// The centred panel spans the screen, x 0..1; its neighbours sit at -1..0 and 1..2.
+			values["UIStoreSwiper.textureOffset"] = 0.0f;
 			values["UIStoreSwiper.middlePos"] = 0.0f;
 
 			parents["UISelectTeam.ojWelcome"] = "ojDialog";
@@ -75,6 +76,10 @@ namespace GameHost
 			parents["UISelectTeam.btOK_ChangeTeam"] = "ojIsChangeTeam";
 			parents["UISelectTeam.btCancle_ChangeTeam"] = "ojIsChangeTeam";
 			parents["UISelectTeam.txtDialogDescribe_ChangeTeam"] = "ojIsChangeTeam";
+			// A championship hides the timer with its buttons and picture.
+			parents["UITeamVS.btAddTime"] = "ojTimer";
+			parents["UITeamVS.btReduceTime"] = "ojTimer";
+			parents["UITeamVS.imgTime"] = "ojTimer";
 
 			sizes["UIController.backgroudTextures"] = 2;
 			sizes["UIHeadCoin.ojTitles"] = 7;

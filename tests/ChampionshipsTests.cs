@@ -1,3 +1,4 @@
+using GameHost;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +36,8 @@ public class ChampionshipsTests : Game
 		Assert.Equal( "UITeamVS", screen() );
 		Assert.Equal( GameMode.CHAMPIONSHIPS_GROUP, GameController.gameMode );
 		Assert.Equal( opponent, GameController.userOpponetTeam );
+		// A championship keeps its match length: the timer's buttons are hidden with it.
+		Assert.Null( Host.findButton( "btAddTime" ) );
 	}
 
 	[Fact]
