@@ -121,6 +121,10 @@ public class Team : MonoBehaviour
 			}
 		}
 		ballPos = players[ formation.userIndex ].transform.position;
+		if( isUserTeam && MonoInstance<SceneFlag>.instance != null )
+		{
+			MonoInstance<SceneFlag>.instance.showUserFlag();
+		}
 	}
 
 	/// <summary>
@@ -241,7 +245,7 @@ public class Team : MonoBehaviour
 		{
 			ballTarget.team.catchBall( ballTarget );
 		}
-		else if( !stadium.isInStadium( to ) )
+		else if( !stadium.isInStadium( to ) || Mathf.Abs( to.z - downStartMeterLine ) > parameter.d_passRange )
 		{
 			endDown( DownResultType.INCOMPLETE , downStartMeterLine );
 		}

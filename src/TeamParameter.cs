@@ -12,6 +12,8 @@ public class TeamParameter
 	// Field goal range from the kick spot to the goal posts on the end line: 40 yards.
 	public float d_kickRange = 36.6f;
 	public float d_passSpeed = 20.0f;
+	// How far downfield from the line of scrimmage a pass carries: 30 yards; a longer one falls.
+	public float d_passRange = 27.4f;
 	// A receiver with a defender this close is covered: a pass to him is intercepted.
 	public float d_coverDistance = 3.0f;
 	// How long the opponent's quarterback waits before he throws.

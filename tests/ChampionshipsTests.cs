@@ -41,6 +41,24 @@ public class ChampionshipsTests : Game
 	}
 
 	[Fact]
+	public void theChartShowsTheResultOfEachPlayedMatch()
+	{
+		startAtMainMenu();
+		run( "click btChampionships\nwait 2" );
+		UIChampionships chart = MonoInstance<UIChampionships>.instance;
+		ChampionshipsTeamData opponent = ChampionshipsController.getCurrentUserOpponent();
+		Assert.False( chart.groupTeams[ (int)user().getGroupType() * 4 + user().getGroupRank() - 1 ].imgResult.enabled );
+		ChampionshipsController.recordUserMatch( 21, 0 );
+		run( "click btBack\nwait 2\nclick btChampionships\nwait 2" );
+		chart = MonoInstance<UIChampionships>.instance;
+		UIChampionshipsTeam userSlot = chart.groupTeams[ (int)user().getGroupType() * 4 + user().getGroupRank() - 1 ];
+		UIChampionshipsTeam opponentSlot = chart.groupTeams[ (int)opponent.getGroupType() * 4 + opponent.getGroupRank() - 1 ];
+		Assert.Same( chart.textureMatchResultList[ (int)MatchReulstType.Win ], userSlot.imgResult.texture );
+		Assert.Same( chart.textureMatchResultList[ (int)MatchReulstType.Lose ], opponentSlot.imgResult.texture );
+		Assert.True( opponentSlot.imgResult.enabled );
+	}
+
+	[Fact]
 	public void onceTheUserIsOutNextPlaysAnotherTeam()
 	{
 		startAtMainMenu();

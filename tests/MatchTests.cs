@@ -141,6 +141,12 @@ public class MatchTests : Game
 		Assert.Same( s.redTeam , s.currentCtrlTeam );
 		Assert.Equal( 1 , s.downCount );
 		Assert.Equal( -7.0f , s.scrimmageLine );
+		// At the line-up the user's flag moves from his runner to his defender.
+		run( "tap 0.5 0.5\nwait 2" );
+		Assert.Equal( "UISnap" , screen() );
+		Vector3 flag = MonoInstance<SceneFlag>.instance.userFlag.position;
+		Vector3 user = s.blueTeam.userPlayer.transform.position;
+		Assert.Equal( new Vector2( user.x , user.z ) , new Vector2( flag.x , flag.z ) );
 	}
 
 	[Fact]

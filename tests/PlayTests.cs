@@ -8,7 +8,7 @@ public class PlayTests : Game
 	private Team blue;
 	private Team red;
 
-	private void startMatch( int shootLevel )
+	private void startMatch( int shootLevel , int passDistanceLevel = 0 )
 	{
 		PlayerPrefs.SetInt( "hasSelectTeam" , 1 );
 		PlayerPrefs.SetInt( "isInTutorial" , 0 );
@@ -16,6 +16,7 @@ public class PlayTests : Game
 		GameController.gameMode = GameMode.QUICK_FIRE;
 		GameController.totalMatchMinute = 8;
 		GameData.upgradeLevels[ ( int )SkillType.SHOOT ] = shootLevel;
+		GameData.upgradeLevels[ ( int )SkillType.PASS_DISTANCE ] = passDistanceLevel;
 		Engine.loadLevel( Levels.MATCH );
 		run( "wait 1\nclick btPlay\nwait 1" );
 		stadium = Stadium.getInstance();
@@ -134,14 +135,34 @@ public class PlayTests : Game
 	}
 
 	[Theory]
-	[InlineData( 0 , DownResultType.KICK_MISSED )]
-	[InlineData( 3 , DownResultType.KICK_GOOD )]
-	public void theShootUpgradeAddsKickRange( int shootLevel , DownResultType result )
+	[InlineData( 14 , DownResultType.KICK_GOOD )]
+	[InlineData( 12.5f , DownResultType.KICK_MISSED )]
+	public void oneShootUpgradeAddsThreeYardsOfKickRange( float line , DownResultType result )
 	{
-		startMatch( shootLevel );
-		// The kicker stands at z -2, 47.7 m from the posts: out of the 40 yards, within 55.
-		snap( OffensiveType.FIELD_GOAL , 5 );
+		startMatch( 1 );
+		// The kicker stands 7 m behind the line. From 14, 38.7 m from the posts: out of 40 yards,
+		// within 43. From 12.5, 40.2 m: out of 43 yards, within 45.
+		snap( OffensiveType.FIELD_GOAL , line );
 		run( "wait 3" );
 		Assert.Equal( result , blue.downResult );
+	}
+
+	[Theory]
+	[InlineData( 0 , true )]
+	[InlineData( 1 , false )]
+	public void aPassBeyondItsRangeFalls( int passDistanceLevel , bool isIncomplete )
+	{
+		startMatch( 0 , passDistanceLevel );
+		snap( OffensiveType.PASS , 0 );
+		// 30 m downfield: out of 30 yards, within the 35 of one upgrade.
+		Player receiver = blue.ballReceivers[ 0 ];
+		receiver.changeRole( RoleType.WAIT );
+		receiver.transform.position = new Vector3( receiver.transform.position.x , 0 , 30 );
+		run( "tap " + ( ( receiver.transform.position.x + 18.3f ) / 36.6f ).ToString( System.Globalization.CultureInfo.InvariantCulture ) + " 0.5" );
+		for( int i = 0; i < 300 && blue.isBallFlying; i++ )
+		{
+			Engine.step();
+		}
+		Assert.Equal( isIncomplete , blue.downResult == DownResultType.INCOMPLETE );
 	}
 }
