@@ -195,8 +195,7 @@ public class Stadium : MonoInstance<Stadium>, UIChangeEvenBase
 						UIHeadVS.instance.updateTime( clock.getLeftTime() );
 						UIHeadVS.instance.updateQuarter( clock );
 						UIHeadVS.instance.updateAttack( currentCtrlTeam.isUserTeam );
-						// Score panels are shown as 0 here, though readProgress has restored the
-						// saved scores.
+						// A zero addition writes the scores readProgress restored to the panels.
 						UIHeadVS.instance.updateScore( true , 0 );
 						UIHeadVS.instance.updateScore( false , 0 );
 						// Distance to the target line in whole yards, for the down display.

@@ -31,7 +31,7 @@ public class UIAchievementsCreator : MonoInstance<UIAchievementsCreator>, UIBase
 
 	public bool isShowing()
 	{
-		return gameObject.active;
+		return MonoInstance<UIAchievements>.instance != null && MonoInstance<UIAchievements>.instance.isShowing();
 	}
 
 	public BackgroundType getBackgroundType()

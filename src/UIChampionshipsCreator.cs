@@ -31,7 +31,7 @@ public class UIChampionshipsCreator : MonoInstance<UIChampionshipsCreator>, UIBa
 
 	public bool isShowing()
 	{
-		return gameObject.active;
+		return MonoInstance<UIChampionships>.instance != null && MonoInstance<UIChampionships>.instance.isShowing();
 	}
 
 	public BackgroundType getBackgroundType()

@@ -130,7 +130,7 @@ public class UIController : MonoInstance<UIController>{
 				// before the curtain begins to fall.
 				if(this.isDelayOneFrame){
 					this.isDelayOneFrame=false;
-					this.showCurrent();
+					this.showCurrent(next);
 					onChangeHalf(pre,next);
 				}else if(this.isHiding){
 					//当前遮罩正在上升
@@ -144,7 +144,7 @@ public class UIController : MonoInstance<UIController>{
 						// The old screen is hidden in this frame and the new one shown in the
 						// next, so both are never active together.
 						this.isDelayOneFrame=true;
-						hideLast();
+						hideLast(pre);
 					}
 				}else{
 					//当前遮罩正在下降
@@ -211,15 +211,13 @@ public class UIController : MonoInstance<UIController>{
 		}
 	}
 	
-	private void hideLast(){
-		if(this.lastUI!=null){
-			lastUI.hide();
+	private void hideLast(UIBase last){
+		if(last!=null){
+			last.hide();
 		}
 	}
 	
-	private void showCurrent(){
-		
-		UIBase next=this.currentUI;
+	private void showCurrent(UIBase next){
 		
 		if(next!=null){
 			next.show();

@@ -26,7 +26,7 @@ public class UIGameOverCreator : MonoInstance<UIGameOverCreator>,UIBase{
 	}
 	
 	public bool isShowing(){
-		return gameObject.active;
+		return MonoInstance<UIGameOver>.instance!=null&&MonoInstance<UIGameOver>.instance.isShowing();
 	}
 	
 	

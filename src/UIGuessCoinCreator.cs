@@ -28,7 +28,7 @@ public class UIGuessCoinCreator : MonoInstance<UIGuessCoinCreator>, UIBase{
 	}
 	
 	public bool isShowing() {
-		return gameObject.active;
+		return MonoInstance<UIGuessCoin>.instance != null && MonoInstance<UIGuessCoin>.instance.isShowing();
 	}
 	public BackgroundType getBackgroundType() {
 		return BackgroundType.STADIUM;

@@ -28,7 +28,7 @@ public class UIPrepareCreator : MonoInstance<UIPrepareCreator>,UIBase
 	}
 	
 	public bool isShowing(){
-		return this.gameObject.active;
+		return MonoInstance<UIPrepare>.instance != null && MonoInstance<UIPrepare>.instance.isShowing();
 	}
 	
 	public BackgroundType getBackgroundType(){

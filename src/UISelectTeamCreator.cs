@@ -26,7 +26,7 @@ public class UISelectTeamCreator :  MonoInstance<UISelectTeamCreator>,UIBase
 	}
 	
 	public bool isShowing(){
-		return this.gameObject.active;
+		return MonoInstance<UISelectTeam>.instance != null && MonoInstance<UISelectTeam>.instance.isShowing();
 	}
 	
 	public BackgroundType getBackgroundType(){

@@ -22,7 +22,7 @@ public class UISettingCreator : MonoInstance<UISettingCreator>,UIBase
 	}
 	
 	public bool isShowing(){
-		return this.gameObject.active;
+		return MonoInstance<UISetting>.instance != null && MonoInstance<UISetting>.instance.isShowing();
 	}
 	
 	public BackgroundType getBackgroundType(){

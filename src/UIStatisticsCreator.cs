@@ -35,7 +35,7 @@ public class UIStatisticsCreator : MonoInstance<UIStatisticsCreator>, UIBase
 
 	public bool isShowing()
 	{
-		return gameObject.active;
+		return MonoInstance<UIStatistics>.instance != null && MonoInstance<UIStatistics>.instance.isShowing();
 	}
 
 	public BackgroundType getBackgroundType()

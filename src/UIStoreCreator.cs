@@ -30,7 +30,7 @@ public class UIStoreCreator : MonoInstance<UIStoreCreator>, UIBase
 
 	public bool isShowing()
 	{
-		return gameObject.active;
+		return MonoInstance<UIStoreSwiper>.instance != null && MonoInstance<UIStoreSwiper>.instance.isShowing();
 	}
 
 	public BackgroundType getBackgroundType()

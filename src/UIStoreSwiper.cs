@@ -322,7 +322,7 @@ public class UIStoreSwiper : MonoInstance<UIStoreSwiper>, UIBase
 					setState(SwiperState.ALIGN_MOVE);
 					prepareAlignMove();
 				}
-			} else if(Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor){
+			} else {
 				if (Input.GetMouseButtonDown (0)) {
 					prePos = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 				} else if (Input.GetMouseButton (0) ) {

@@ -31,7 +31,7 @@ public class UIWelcomeCreator : MonoInstance<UIWelcomeCreator>, UIBase
 
 	public bool isShowing()
 	{
-		return gameObject.active;
+		return MonoInstance<UIWelcome>.instance != null && MonoInstance<UIWelcome>.instance.isShowing();
 	}
 
 	public BackgroundType getBackgroundType()

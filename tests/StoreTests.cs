@@ -132,4 +132,21 @@ public class StoreTests : Game
 		run( "wait 1.5" );
 		Assert.Equal( ButtonState.Normal, GameHost.Host.findButton( "btMovie" ).state );
 	}
+
+	[Fact]
+	public void theMoreCoinsDialogCoversTheMenuUntilItsBackButton()
+	{
+		startAtMainMenu();
+		UIController controller = MonoInstance<UIController>.instance;
+		UIBase menu = controller.currentUI;
+		UIStoreSwiper.storeType = StoreType.MORE_COINS_DIALOG;
+		controller.showPopUp( MonoInstance<UIStoreCreator>.instance, true, UIChangeType.FADE );
+		run( "wait 2" );
+		Assert.True( MonoInstance<UIStoreSwiper>.instance.isShowing() );
+		Assert.False( menu.isShowing() );
+		run( "click btBack\nwait 2" );
+		Assert.False( MonoInstance<UIStoreSwiper>.instance.isShowing() );
+		Assert.True( menu.isShowing() );
+		Assert.Equal( "UIMainMenu", screen() );
+	}
 }
