@@ -81,28 +81,28 @@ public class SceneFlag : MonoInstance<SceneFlag>
     private void setPlayerHeadFlag( Transform player , Transform headFlag )
     {
         Vector3 screenPos = mainCamera.WorldToScreenPoint( player.position + player.up * 1.8f );
-        float tempX = Mathf.Clamp01( screenPos.x / Screen.width );
-        float temp = Vector3.Angle( mainCamera.transform.forward , player.position - mainCamera.transform.position );
-        float tempY = screenPos.y / Screen.height;
-        if( temp < 90 )
+        float flagX = Mathf.Clamp01( screenPos.x / Screen.width );
+        float angle = Vector3.Angle( mainCamera.transform.forward , player.position - mainCamera.transform.position );
+        float flagY = screenPos.y / Screen.height;
+        if( angle < 90 )
         {
             float fov = mainCamera.fieldOfView;
             // Between the field of view and 90 degrees off the camera's forward, the flag slides
             // down as the angle grows, reaching the bottom at 90.
-            if( temp > fov )
+            if( angle > fov )
             {
-                float t = ( temp - fov ) / ( 90 - fov );
-                tempY *= ( 1.0f - t );
+                float t = ( angle - fov ) / ( 90 - fov );
+                flagY *= ( 1.0f - t );
             }
         }
         else
         {
             // For points behind the camera the projection is mirrored, so x is flipped and the
             // flag is pinned to the bottom edge.
-            tempY = 0;
-            tempX = 1.0f - tempX;
+            flagY = 0;
+            flagX = 1.0f - flagX;
         }
-        headFlag.position = new Vector3( tempX , tempY , headFlag.position.z );
+        headFlag.position = new Vector3( flagX , flagY , headFlag.position.z );
     }
 
     /// <summary>

@@ -60,7 +60,7 @@ public class UIGameOver : MonoInstance<UIGameOver>,UIBase
     public static bool shouldShowAdss = true;
 
     private Regulator timeRegulator = new Regulator(1.0f);
-    private float updateFlag = 0; //用来计数
+    private float countedValue = 0; //用来计数
     private bool hasPlayedNumUpSound = false;
     // Use this for initialization
     void Start()
@@ -110,13 +110,13 @@ public class UIGameOver : MonoInstance<UIGameOver>,UIBase
                     AudioController.instance.playSound(AudioName.NUM_UP);
                 }
                 // A total of 0 skips counting at once and moves to the wait.
-                if (updateFlag < Stadium.getInstance().addCoins)
+                if (countedValue < Stadium.getInstance().addCoins)
                 {
 
                     // Adds half the total per second, so counting takes about two seconds whatever
                     // the total; for example 300 coins rise by 150 per second.
-                    updateFlag += Stadium.getInstance().addCoins * Time.deltaTime * 0.5f;
-                    txtInfo.setText("Your team get " + (int)updateFlag + " coins");
+                    countedValue += Stadium.getInstance().addCoins * Time.deltaTime * 0.5f;
+                    txtInfo.setText("Your team get " + (int)countedValue + " coins");
 
                 }
                 else
@@ -137,11 +137,11 @@ public class UIGameOver : MonoInstance<UIGameOver>,UIBase
                 }
                 break;
             case GameOverInfoState.INFO_FRAME_FANS:
-                if (updateFlag < Stadium.getInstance().addFans)
+                if (countedValue < Stadium.getInstance().addFans)
                 {
 
-                    updateFlag += Stadium.getInstance().addFans * Time.deltaTime * 0.5f;
-                    txtInfo.setText("Your team get " + (int)updateFlag + " fans");
+                    countedValue += Stadium.getInstance().addFans * Time.deltaTime * 0.5f;
+                    txtInfo.setText("Your team get " + (int)countedValue + " fans");
 
                 }
                 else
@@ -170,14 +170,14 @@ public class UIGameOver : MonoInstance<UIGameOver>,UIBase
             case GameOverInfoState.STOP:
                 break;
             case GameOverInfoState.INFO_FRAME_COINS:
-                updateFlag = 0;
+                countedValue = 0;
                 break;
             case GameOverInfoState.INFO_WAIT:
                 timeRegulator.reset();
                 AudioController.instance.stopSound(AudioName.NUM_UP);
                 break;
             case GameOverInfoState.INFO_FRAME_FANS:
-                updateFlag = 0;
+                countedValue = 0;
                 AudioController.instance.playSound(AudioName.NUM_UP);
 
                 break;

@@ -37,7 +37,7 @@ public class UIGuessCoin : MonoInstance<UIGuessCoin>, UIBase{
 	
 	private float probabilityOpponentSelectOffensive = 0.8f ;
 	private static float totalRemainAngle;
-	private static float remainAngleFlag;
+	private static float remainAngle;
 	static bool isSetRemainAngel;
 	static float currentSpeed;
 	private float highSpeedTime;
@@ -124,25 +124,25 @@ public class UIGuessCoin : MonoInstance<UIGuessCoin>, UIBase{
 						totalRemainAngle += 180;
 					}
 					
-					remainAngleFlag = totalRemainAngle ;
+					remainAngle = totalRemainAngle ;
 				}
 				
 				
 				// Speed shrinks in proportion to the angle still left. For example, with 90 of 180
 				// degrees left the cap is 120 deg/s, and it never drops below 60 deg/s.
-				float currentSpeedLV1 = remainAngleFlag/totalRemainAngle*rotateNormalSpeed;
-				if(currentSpeedLV1 < currentSpeed){
-					currentSpeed = currentSpeedLV1;
+				float speedCap = remainAngle/totalRemainAngle*rotateNormalSpeed;
+				if(speedCap < currentSpeed){
+					currentSpeed = speedCap;
 				}
 				
 				currentSpeed =  (currentSpeed < rotateMinSpeed)?rotateMinSpeed:currentSpeed;
 				
-				remainAngleFlag -= currentSpeed*Time.deltaTime;
-				if(remainAngleFlag <0){
+				remainAngle -= currentSpeed*Time.deltaTime;
+				if(remainAngle <0){
 					
 					// On the last frame the speed is cut so that this frame's rotation covers
 					// exactly the remaining angle and does not overshoot.
-					currentSpeed = (remainAngleFlag + currentSpeed*Time.deltaTime)/Time.deltaTime;
+					currentSpeed = (remainAngle + currentSpeed*Time.deltaTime)/Time.deltaTime;
 					
 					coinState = CoinState.STOP;
 					// Between 90 and 270 degrees the football face is showing; any other angle

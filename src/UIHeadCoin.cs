@@ -16,7 +16,7 @@ public class UIHeadCoin : UIHeadBase {
 	public float levelUpdateSpeed =0.3f;
 	
 	bool isUpdateLevel;
-	float levelUpdateFlag;
+	float shownLevel;
 	int currentLevelInt;
 	float originLevelWidth;
 	float originLevelHeight;
@@ -94,20 +94,20 @@ public class UIHeadCoin : UIHeadBase {
 			// Animates the level value from levelFrom to levelTo at levelUpdateSpeed levels per
 			// second. The integer part is the displayed level, shown 1-based, and the fractional
 			// part is the bar fill.
-			if(levelUpdateFlag  >= levelTo){
-				levelUpdateFlag = levelTo;
+			if(shownLevel  >= levelTo){
+				shownLevel = levelTo;
 				isUpdateLevel = false;
 			}else{
-				levelUpdateFlag += Time.deltaTime*levelUpdateSpeed;
+				shownLevel += Time.deltaTime*levelUpdateSpeed;
 			}
-			if(currentLevelInt != (int)levelUpdateFlag){
-				currentLevelInt = (int)levelUpdateFlag;
+			if(currentLevelInt != (int)shownLevel){
+				currentLevelInt = (int)shownLevel;
 				// Redraws the text only when the integer level changes. For example, a value of
 				// 2.4 shows "LV 3" with the bar 40% full.
 				txtLevel.setText(("LV " + (currentLevelInt + 1)).ToString());
 			}
 			
-			imgLevel.pixelInset =new Rect(0, 0,originLevelWidth * (levelUpdateFlag -  currentLevelInt),originLevelHeight);
+			imgLevel.pixelInset =new Rect(0, 0,originLevelWidth * (shownLevel -  currentLevelInt),originLevelHeight);
 		}
 	}
 	public override void show() {
@@ -206,7 +206,7 @@ public class UIHeadCoin : UIHeadBase {
 		// set levelTo first.
 		levelFrom = levelTo;
 		currentLevelInt = (int)levelFrom;
-		levelUpdateFlag = levelFrom;
+		shownLevel = levelFrom;
 		levelTo = _levelTo;
 
 	}

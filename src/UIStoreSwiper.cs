@@ -299,23 +299,23 @@ public class UIStoreSwiper : MonoInstance<UIStoreSwiper>, UIBase
 					Vector2 deltaPos = Input.GetTouch(0).position - prePos;
 					prePos = Input.GetTouch(0).position;
 
-					float offsetLen1 = deltaPos.x / Screen.width;
+					float offsetLen = deltaPos.x / Screen.width;
 					if(middlePos>0){
 						// The clamp depends on the side middlePos is on. Dragging from 1.0 by +0.2
 						// is cut to +0.125.
-						if(middlePos + offsetLen1 > rightBoundry){
-							offsetLen1 = rightBoundry - middlePos;
+						if(middlePos + offsetLen > rightBoundry){
+							offsetLen = rightBoundry - middlePos;
 						}
 					}else{
-						if(middlePos + offsetLen1 < leftBoundry){
-							offsetLen1 = leftBoundry - middlePos;
+						if(middlePos + offsetLen < leftBoundry){
+							offsetLen = leftBoundry - middlePos;
 						}
 					}
 
-					moveAll (offsetLen1);
+					moveAll (offsetLen);
 					// The last four drag speeds, in screen widths per second, decide the direction
 					// of the snap on release.
-					speedQueue.updateQueue (offsetLen1 / Time.deltaTime);
+					speedQueue.updateQueue (offsetLen / Time.deltaTime);
 
 				} else if (Input.GetTouch (0).phase == TouchPhase.Ended
 					|| Input.GetTouch (0).phase == TouchPhase.Canceled) {
@@ -330,19 +330,19 @@ public class UIStoreSwiper : MonoInstance<UIStoreSwiper>, UIBase
 					Vector2 deltaPos = new Vector2 (Input.mousePosition.x, Input.mousePosition.y) - prePos;
 					prePos = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 
-					float offsetLen1 = deltaPos.x / Screen.width;
+					float offsetLen = deltaPos.x / Screen.width;
 					if(middlePos>0){
-						if(middlePos + offsetLen1 > rightBoundry){
-							offsetLen1 = rightBoundry - middlePos;
+						if(middlePos + offsetLen > rightBoundry){
+							offsetLen = rightBoundry - middlePos;
 						}
 					}else{
-						if(middlePos + offsetLen1 < leftBoundry){
-							offsetLen1 = leftBoundry - middlePos;
+						if(middlePos + offsetLen < leftBoundry){
+							offsetLen = leftBoundry - middlePos;
 						}
 					}
 					
-					moveAll (offsetLen1);
-					speedQueue.updateQueue (offsetLen1 / Time.deltaTime);
+					moveAll (offsetLen);
+					speedQueue.updateQueue (offsetLen / Time.deltaTime);
 					
 				} else if (Input.GetMouseButtonUp (0)) {
 					setState(SwiperState.ALIGN_MOVE);
@@ -403,9 +403,9 @@ public class UIStoreSwiper : MonoInstance<UIStoreSwiper>, UIBase
 		case SwiperState.STOP:
 			// The index of the centered item, 0..2, is shifted to a ShowPosType. No item within
 			// 0.5 of the center gives -2.
-			ShowPosType myType = (ShowPosType)(getCenterItemIndex () - 1);
-			if(myType!=currentPosType){
-				currentPosType = myType;
+			ShowPosType centerPosType = (ShowPosType)(getCenterItemIndex () - 1);
+			if(centerPosType!=currentPosType){
+				currentPosType = centerPosType;
 				onChangeSwiperPos(currentPosType);
 			}
 

@@ -68,13 +68,13 @@ public class ZoneDefenseRole : BaseRole
 	}
 
 	/// <summary>
-	/// With isExtro false, aims at the receivers' average x and one meter past the receiver
+	/// With isAverage false, aims at the receivers' average x and one meter past the receiver
 	/// farthest from the scrimmage line; otherwise aims at the plain average of all receiver
 	/// positions.
 	/// </summary>
-	public Vector3 getTargetPos( bool isExtro )
+	public Vector3 getTargetPos( bool isAverage )
 	{
-		if( !isExtro )
+		if( !isAverage )
 		{
 			float xSum = 0.0f;
 			float tempX = 0.0f;
@@ -111,12 +111,12 @@ public class ZoneDefenseRole : BaseRole
 		}
 		else
 		{
-			Vector3 target = Vector3.zero;
+			Vector3 posSum = Vector3.zero;
 			foreach( Player ballReceiver in player.team.opponent.ballReceivers )
 			{
-				target += ballReceiver.transform.position;
+				posSum += ballReceiver.transform.position;
 			}
-			return ( target / player.team.opponent.ballReceivers.Count );
+			return ( posSum / player.team.opponent.ballReceivers.Count );
 		}
 	}
 }

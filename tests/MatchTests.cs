@@ -5,7 +5,7 @@ using Xunit;
 
 public class MatchTests : Game
 {
-	private Stadium s;
+	private Stadium stadium;
 
 	private void startMatch( GameMode mode , float minutes )
 	{
@@ -17,12 +17,12 @@ public class MatchTests : Game
 		GameController.totalMatchMinute = minutes;
 		Engine.loadLevel( Levels.MATCH );
 		run( "wait 2" );
-		s = Stadium.getInstance();
+		stadium = Stadium.getInstance();
 	}
 
 	private bool isIn( State<Stadium> state )
 	{
-		return s.stateMachine.isInState( state );
+		return stadium.stateMachine.isInState( state );
 	}
 
 	/// <summary>
@@ -55,7 +55,7 @@ public class MatchTests : Game
 
 	private void toPlay()
 	{
-		for( int i = 0 ; i < 40 && !( isIn( StadiumSnapState.getInstance() ) && s.currentCtrlTeam.isPlaying ) ; i++ )
+		for( int i = 0 ; i < 40 && !( isIn( StadiumSnapState.getInstance() ) && stadium.currentCtrlTeam.isPlaying ) ; i++ )
 		{
 			advance();
 		}
@@ -64,7 +64,7 @@ public class MatchTests : Game
 	private void endDown( DownResultType result , float line )
 	{
 		toPlay();
-		s.currentCtrlTeam.endDown( result , line );
+		stadium.currentCtrlTeam.endDown( result , line );
 		run( "wait 2" );
 	}
 
@@ -76,7 +76,7 @@ public class MatchTests : Game
 		GameData.isLoaded = false;
 		Engine.loadLevel( Levels.MATCH );
 		run( "wait 1" );
-		s = Stadium.getInstance();
+		stadium = Stadium.getInstance();
 	}
 
 	/// <summary>
@@ -84,10 +84,10 @@ public class MatchTests : Game
 	/// </summary>
 	private void playDownFrom( float time )
 	{
-		s.clock.setTime( time );
+		stadium.clock.setTime( time );
 		toPlay();
 		run( "wait 1" );
-		s.currentCtrlTeam.endDown( DownResultType.TACKLED , s.scrimmageLine );
+		stadium.currentCtrlTeam.endDown( DownResultType.TACKLED , stadium.scrimmageLine );
 		run( "wait 2\ntap 0.5 0.5\nwait 2" );
 	}
 
@@ -116,10 +116,10 @@ public class MatchTests : Game
 		Assert.Equal( "UIGameOverCreator" , Host.currentScreen() );
 		Assert.Contains( "UIQuarter" , screens );
 		Assert.Contains( "UIHalftime" , screens );
-		Assert.True( s.clock.isMatchOver() );
-		Assert.Equal( coins + s.addCoins , GameData.coins );
+		Assert.True( stadium.clock.isMatchOver() );
+		Assert.Equal( coins + stadium.addCoins , GameData.coins );
 		Assert.Equal( 1 , GameData.statistics[0] );
-		Assert.Equal( s.blueTeam.score + ":" + s.redTeam.score , GameData.matchResultList[0] );
+		Assert.Equal( stadium.blueTeam.score + ":" + stadium.redTeam.score , GameData.matchResultList[0] );
 		run( "wait 8" );
 		Assert.Equal( UIGameOver.GameOverInfoState.STOP , UIGameOver.state );
 		run( "click btBack\nclick btRestart\nwait 3" );
@@ -130,22 +130,22 @@ public class MatchTests : Game
 	public void fourDownsShortTurnTheBallOver()
 	{
 		toUserFirstDown();
-		Assert.Same( s.blueTeam , s.currentCtrlTeam );
-		Assert.Equal( 0.0f , s.targetLine );
+		Assert.Same( stadium.blueTeam , stadium.currentCtrlTeam );
+		Assert.Equal( 0.0f , stadium.targetLine );
 		for( int down = 1 ; down <= 3 ; down++ )
 		{
 			endDown( DownResultType.TACKLED , -10 + down );
-			Assert.Equal( down + 1 , s.downCount );
+			Assert.Equal( down + 1 , stadium.downCount );
 		}
 		endDown( DownResultType.INCOMPLETE , 5 );
-		Assert.Same( s.redTeam , s.currentCtrlTeam );
-		Assert.Equal( 1 , s.downCount );
-		Assert.Equal( -7.0f , s.scrimmageLine );
+		Assert.Same( stadium.redTeam , stadium.currentCtrlTeam );
+		Assert.Equal( 1 , stadium.downCount );
+		Assert.Equal( -7.0f , stadium.scrimmageLine );
 		// At the line-up the user's flag moves from his runner to his defender.
 		run( "tap 0.5 0.5\nwait 2" );
 		Assert.Equal( "UISnap" , screen() );
 		Vector3 flag = MonoInstance<SceneFlag>.instance.userFlag.position;
-		Vector3 user = s.blueTeam.userPlayer.transform.position;
+		Vector3 user = stadium.blueTeam.userPlayer.transform.position;
 		Assert.Equal( new Vector2( user.x , user.z ) , new Vector2( flag.x , flag.z ) );
 	}
 
@@ -155,10 +155,10 @@ public class MatchTests : Game
 		toUserFirstDown();
 		endDown( DownResultType.TACKLED , -4 );
 		endDown( DownResultType.OUT_OF_BOUNDS , 2 );
-		Assert.Equal( 1 , s.downCount );
-		Assert.Equal( 1 , s.blueTeam.firstDownCount );
-		Assert.Equal( s.endZoneForward.yMin + 0.1f , s.targetLine );
-		Assert.Same( s.blueTeam , s.currentCtrlTeam );
+		Assert.Equal( 1 , stadium.downCount );
+		Assert.Equal( 1 , stadium.blueTeam.firstDownCount );
+		Assert.Equal( stadium.endZoneForward.yMin + 0.1f , stadium.targetLine );
+		Assert.Same( stadium.blueTeam , stadium.currentCtrlTeam );
 	}
 
 	[Fact]
@@ -166,13 +166,13 @@ public class MatchTests : Game
 	{
 		toUserFirstDown();
 		toPlay();
-		Player catcher = s.redTeam.players[0];
-		s.redTeam.ballHolder = catcher;
-		s.currentCtrlTeam.endDown( DownResultType.INTERCEPTION , catcher.transform.position.z );
+		Player catcher = stadium.redTeam.players[0];
+		stadium.redTeam.ballHolder = catcher;
+		stadium.currentCtrlTeam.endDown( DownResultType.INTERCEPTION , catcher.transform.position.z );
 		run( "wait 2" );
-		Assert.Same( s.redTeam , s.currentCtrlTeam );
-		Assert.Equal( catcher.transform.position.z , s.scrimmageLine );
-		Assert.Equal( 1 , s.downCount );
+		Assert.Same( stadium.redTeam , stadium.currentCtrlTeam );
+		Assert.Equal( catcher.transform.position.z , stadium.scrimmageLine );
+		Assert.Equal( 1 , stadium.downCount );
 		Assert.False( GameData.hasSavedProgress );
 	}
 
@@ -181,14 +181,14 @@ public class MatchTests : Game
 	{
 		toUserFirstDown();
 		endDown( DownResultType.TOUCHDOWN , 40 );
-		Assert.Equal( 6 , s.blueTeam.score );
-		Assert.Equal( GameStep.EXTRA_POINT , s.gameStep );
+		Assert.Equal( 6 , stadium.blueTeam.score );
+		Assert.Equal( GameStep.EXTRA_POINT , stadium.gameStep );
 		run( "tap 0.5 0.5\nwait 2\nclick btKick\nwait 2" );
-		Assert.Equal( OffensiveType.FIELD_GOAL , s.offensiveType );
-		endDown( DownResultType.KICK_GOOD , s.scrimmageLine );
-		Assert.Equal( 7 , s.blueTeam.score );
-		Assert.Equal( GameStep.KICK , s.gameStep );
-		Assert.Same( s.blueTeam , s.currentCtrlTeam );
+		Assert.Equal( OffensiveType.FIELD_GOAL , stadium.offensiveType );
+		endDown( DownResultType.KICK_GOOD , stadium.scrimmageLine );
+		Assert.Equal( 7 , stadium.blueTeam.score );
+		Assert.Equal( GameStep.KICK , stadium.gameStep );
+		Assert.Same( stadium.blueTeam , stadium.currentCtrlTeam );
 	}
 
 	[Fact]
@@ -202,7 +202,7 @@ public class MatchTests : Game
 		run( "click btResume\nwait 0.1" );
 		Assert.Equal( "UIPlaying" , Host.currentScreen() );
 		Assert.Equal( 1.0f , Time.timeScale );
-		Assert.True( isIn( StadiumSnapState.getInstance() ) && s.currentCtrlTeam.isPlaying );
+		Assert.True( isIn( StadiumSnapState.getInstance() ) && stadium.currentCtrlTeam.isPlaying );
 	}
 
 	[Fact]
@@ -211,8 +211,8 @@ public class MatchTests : Game
 		ChampionshipsController.startNewChampionships();
 		startMatch( GameMode.CHAMPIONSHIPS_GROUP , 8 );
 		Assert.Equal( "UIGuessCoinCreator" , Host.currentScreen() );
-		s.guessResult = true;
-		s.isGuessOver = true;
+		stadium.guessResult = true;
+		stadium.isGuessOver = true;
 		run( "wait 2\nclick btPlay\nwait 2" );
 		endDown( DownResultType.TACKLED , -10 );
 		endDown( DownResultType.TACKLED , -6 );
@@ -222,9 +222,9 @@ public class MatchTests : Game
 
 		reload();
 		Assert.Equal( "UIPause" , Host.currentScreen() );
-		Assert.Equal( 2 , s.downCount );
-		Assert.Equal( -6.0f , s.scrimmageLine );
-		Assert.Same( s.blueTeam , s.currentCtrlTeam );
+		Assert.Equal( 2 , stadium.downCount );
+		Assert.Equal( -6.0f , stadium.scrimmageLine );
+		Assert.Same( stadium.blueTeam , stadium.currentCtrlTeam );
 		run( "click btResume\nwait 2" );
 		Assert.Equal( "UISetFormation" , Host.currentScreen() );
 	}
@@ -234,24 +234,24 @@ public class MatchTests : Game
 	{
 		ChampionshipsController.startNewChampionships();
 		startMatch( GameMode.CHAMPIONSHIPS_GROUP , 8 );
-		s.isGuessOver = true;
+		stadium.isGuessOver = true;
 		run( "wait 2\nclick btPlay\nwait 2" );
 		endDown( DownResultType.TACKLED , -10 );
 		playDownFrom( 119.5f );
 		Assert.Equal( "UIQuarter" , screen() );
 		run( "click btMainMenu\nwait 3" );
 		reload();
-		Assert.Equal( 2 , s.clock.currenQuarter );
-		Assert.Equal( "2:00" , s.clock.getLeftTime() );
+		Assert.Equal( 2 , stadium.clock.currenQuarter );
+		Assert.Equal( "2:00" , stadium.clock.getLeftTime() );
 		run( "click btResume\nwait 2" );
 		playDownFrom( 239.5f );
 		Assert.Equal( "UIHalftime" , screen() );
 		run( "click btResume\nwait 2\nkey escape\nclick btMainMenu\nwait 3" );
 		reload();
-		Assert.Equal( 3 , s.clock.currenQuarter );
-		Assert.Equal( GameStep.KICK , s.gameStep );
+		Assert.Equal( 3 , stadium.clock.currenQuarter );
+		Assert.Equal( GameStep.KICK , stadium.gameStep );
 		run( "click btResume\nwait 2\ntap 0.5 0.5\nwait 1" );
-		Assert.Equal( "1:59" , s.clock.getLeftTime() );
+		Assert.Equal( "1:59" , stadium.clock.getLeftTime() );
 	}
 
 	[Fact]
@@ -264,7 +264,7 @@ public class MatchTests : Game
 		run( "click btPlay\nwait 2" );
 		Assert.Equal( "UISnap" , screen() );
 		run( "tap 0.5 0.5" );
-		Assert.True( s.currentCtrlTeam.isPlaying );
+		Assert.True( stadium.currentCtrlTeam.isPlaying );
 	}
 
 	[Fact]
@@ -273,8 +273,8 @@ public class MatchTests : Game
 		toUserFirstDown();
 		endDown( DownResultType.TOUCHDOWN , 40 );
 		run( "tap 0.5 0.5\nwait 2\nclick btRun\nwait 2\ntap 0.5 0.5\ntilt 0 1\nwait 3" );
-		Assert.Equal( 8 , s.blueTeam.score );
-		Assert.Equal( GameStep.KICK , s.gameStep );
+		Assert.Equal( 8 , stadium.blueTeam.score );
+		Assert.Equal( GameStep.KICK , stadium.gameStep );
 	}
 
 	[Fact]
@@ -283,10 +283,10 @@ public class MatchTests : Game
 		toUserFirstDown();
 		endDown( DownResultType.TACKLED , 25 );
 		run( "tap 0.5 0.5\nwait 2\nclick btKick\nwait 2\ntap 0.5 0.5\nwait 3" );
-		Assert.Equal( DownResultType.KICK_GOOD , s.blueTeam.downResult );
-		Assert.Equal( 3 , s.blueTeam.score );
+		Assert.Equal( DownResultType.KICK_GOOD , stadium.blueTeam.downResult );
+		Assert.Equal( 3 , stadium.blueTeam.score );
 		run( "tap 0.5 0.5\nwait 2\ntap 0.5 0.5" );
-		Assert.Equal( GameStep.KICK , s.gameStep );
+		Assert.Equal( GameStep.KICK , stadium.gameStep );
 		Assert.NotNull( Host.findButton( "btTackle" ) );
 		Assert.Null( Host.findButton( "btJuke" ) );
 	}
@@ -296,10 +296,10 @@ public class MatchTests : Game
 	{
 		toUserFirstDown();
 		run( "tap 0.5 0.5\nwait 2\nclick btRun\nwait 2\nclick btChangeLeft" );
-		Assert.Equal( OffensiveType.PASS , s.offensiveType );
-		Assert.Equal( 3 , s.blueTeam.ballReceivers.Count );
+		Assert.Equal( OffensiveType.PASS , stadium.offensiveType );
+		Assert.Equal( 3 , stadium.blueTeam.ballReceivers.Count );
 		run( "click btChangeRight" );
-		Assert.Equal( OffensiveType.RUN , s.offensiveType );
+		Assert.Equal( OffensiveType.RUN , stadium.offensiveType );
 		Assert.Equal( "UISnap" , screen() );
 	}
 
@@ -307,13 +307,13 @@ public class MatchTests : Game
 	public void theClockEndsTheQuarterThenTheGame()
 	{
 		toUserFirstDown();
-		s.clock.setTime( 119 );
+		stadium.clock.setTime( 119 );
 		run( "tap 0.5 0.5\nwait 2\nclick btRun\nwait 2\ntap 0.5 0.5\ntilt 0 1\nwait 3\ntap 0.5 0.5\nwait 2" );
 		Assert.Equal( "UIQuarter" , screen() );
 		run( "click btResume\nwait 2" );
-		Assert.Equal( 2 , s.clock.currenQuarter );
-		Assert.Equal( "2:00" , s.clock.getLeftTime() );
-		s.clock.setTime( 479 );
+		Assert.Equal( 2 , stadium.clock.currenQuarter );
+		Assert.Equal( "2:00" , stadium.clock.getLeftTime() );
+		stadium.clock.setTime( 479 );
 		toPlay();
 		run( "wait 3\ntap 0.5 0.5\nwait 2" );
 		Assert.Equal( "UIGameOverCreator" , screen() );
@@ -329,7 +329,7 @@ public class MatchTests : Game
 		}
 		GameController.userOpponetTeam = ChampionshipsController.getCurrentUserOpponent().name;
 		startMatch( GameMode.CHAMPIONSHIPS_KNOCK_OUT , 0.2f );
-		s.isGuessOver = true;
+		stadium.isGuessOver = true;
 		run( "wait 2\nclick btPlay\nwait 2" );
 		for( int i = 0 ; i < 400 && screen() != "UIGameOverCreator" ; i++ )
 		{
@@ -337,7 +337,7 @@ public class MatchTests : Game
 		}
 		run( "wait 2" );
 		Assert.True( UIGameOver.isShowDialog );
-		Assert.Equal( s.blueTeam.score >= s.redTeam.score ? 0 : 4 , UIGameOver.indexDialogDescribe );
+		Assert.Equal( stadium.blueTeam.score >= stadium.redTeam.score ? 0 : 4 , UIGameOver.indexDialogDescribe );
 		run( "click btBack\nclick btOk\nclick btNext\nwait 3" );
 		Assert.Equal( 0 , Engine.loadedLevel );
 	}

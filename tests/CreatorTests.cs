@@ -1,6 +1,6 @@
 using Xunit;
 
-public class SlipTests : Game
+public class CreatorTests : Game
 {
 	[Fact]
 	public void aCreatorKeepsItsScreenUntilABackPathMarksIt()
