@@ -199,8 +199,7 @@ public class Stadium : MonoInstance<Stadium>, UIChangeEvenBase
 						UIHeadVS.instance.updateScore( true , 0 );
 						UIHeadVS.instance.updateScore( false , 0 );
 						// Distance to the target line in whole yards, for the down display.
-						int tempDistance = Mathf.RoundToInt( MathHelper.meter2yard( Mathf.Abs( targetLine - scrimmageLine ) ) );
-						UIHeadVS.instance.updateDown( downCount , tempDistance );
+						UIHeadVS.instance.updateDown( downCount , Mathf.RoundToInt( MathHelper.meter2yard( Mathf.Abs( targetLine - scrimmageLine ) ) ) );
 						stateMachine.initState( StadiumPauseState.getInstance() );
 						MonoInstance<AudioController>.instance.pauseSounds();
 						StadiumSnapState.hasOnceDone = false;
@@ -250,8 +249,7 @@ public class Stadium : MonoInstance<Stadium>, UIChangeEvenBase
     {
 		if( isInterception )
         {
-			Player ballHolder = currentCtrlTeam.ballHolder;
-            scrimmageLine = ballHolder.transform.position.z;
+            scrimmageLine = currentCtrlTeam.ballHolder.transform.position.z;
             setTargetLine();
             downCount = 1;
 		}
@@ -414,10 +412,7 @@ public class Stadium : MonoInstance<Stadium>, UIChangeEvenBase
 
     private Team createTeam( string name )
     {
-        GameObject tempGO = new GameObject( name );
-        Team tempTeam = null;
-        tempTeam = tempGO.AddComponent<Team>();
-        return tempTeam;
+        return new GameObject( name ).AddComponent<Team>();
     }
 
 	public bool isInStadium( Vector3 pos )

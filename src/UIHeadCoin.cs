@@ -53,7 +53,7 @@ public class UIHeadCoin : UIHeadBase {
 			return ;
 		}
 		// Base level-bar size is 113 x 25 pixels, scaled to the screen.
-		originLevelWidth = 113f*GlobalDefine.screenScale.x/ 1f;
+		originLevelWidth = 113f*GlobalDefine.screenScale.x;
 		originLevelHeight = 25f*GlobalDefine.screenScale.y;
 		isInit = true;
 	}
@@ -104,7 +104,7 @@ public class UIHeadCoin : UIHeadBase {
 				currentLevelInt = (int)shownLevel;
 				// Redraws the text only when the integer level changes. For example, a value of
 				// 2.4 shows "LV 3" with the bar 40% full.
-				txtLevel.setText(("LV " + (currentLevelInt + 1)).ToString());
+				txtLevel.setText("LV " + (currentLevelInt + 1));
 			}
 			
 			imgLevel.pixelInset =new Rect(0, 0,originLevelWidth * (shownLevel -  currentLevelInt),originLevelHeight);
@@ -196,7 +196,7 @@ public class UIHeadCoin : UIHeadBase {
 		isUpdateLevel = false;
 		currentLevelInt = (int)level;
 		imgLevel.pixelInset =new Rect(0, 0,originLevelWidth * (level -  currentLevelInt),originLevelHeight);
-		txtLevel.setText(("LV " + (currentLevelInt + 1)).ToString());
+		txtLevel.setText("LV " + (currentLevelInt + 1));
 		levelTo = level;
 	}
 	

@@ -44,8 +44,8 @@ public class UIPrepare : MonoInstance<UIPrepare>, UIBase
 						txtDescribeUpgradeList[i].setText(UIUpgrade.nameList[i]+UIUpgrade.upgrageList[i][(int)upgradeLevel]);
 						// The cost is read again because, after the upgrade, it is the price of
 						// the next level.
-						txtCoinList[i].setText(UserCenter.getSkillUpgradeCoins((SkillType)i)+"");
-						if(UserCenter.isSkillFullUpgrade((SkillType)i)){
+						txtCoinList[i].setText(UserCenter.getSkillUpgradeCoins(skillType)+"");
+						if(UserCenter.isSkillFullUpgrade(skillType)){
 							txtCoinList[i].setEnable(false);
 						}
 						UIHeadCoin.instance.updateCoins();
@@ -76,8 +76,8 @@ public class UIPrepare : MonoInstance<UIPrepare>, UIBase
 			UpgradeLevel upgradeLevel = UserCenter.getSkillUpgradeLevel(skillType);
 			propertyList[i].setProperty((int)upgradeLevel);
 			txtDescribeUpgradeList[i].setText(UIUpgrade.nameList[i]+UIUpgrade.upgrageList[i][(int)upgradeLevel]);
-			txtCoinList[i].setText(UserCenter.getSkillUpgradeCoins((SkillType)i)+"");
-			if(UserCenter.isSkillFullUpgrade((SkillType)i)){
+			txtCoinList[i].setText(UserCenter.getSkillUpgradeCoins(skillType)+"");
+			if(UserCenter.isSkillFullUpgrade(skillType)){
 				txtCoinList[i].setEnable(false);
 			}
 		}

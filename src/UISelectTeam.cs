@@ -225,8 +225,7 @@ public class UISelectTeam : MonoInstance<UISelectTeam>,UIListEventBase,UIBase {
 							prePos = curPos;
 							// Normalising to screen width keeps the turn per drag the same on
 							// every resolution.
-							float d = deltaPos.x/Screen.width;
-							rotatePlayer(d);
+							rotatePlayer(deltaPos.x/Screen.width);
 						}else if(Input.GetTouch(0).phase == TouchPhase.Canceled||Input.GetTouch(0).phase == TouchPhase.Ended){
 							setState(RotateState.STOP);
 						}
@@ -236,8 +235,7 @@ public class UISelectTeam : MonoInstance<UISelectTeam>,UIListEventBase,UIBase {
 						Vector2 curPos = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
 						Vector2 deltaPos = curPos-prePos;
 						prePos = curPos;
-						float d = deltaPos.x/Screen.width;
-						rotatePlayer(d);
+						rotatePlayer(deltaPos.x/Screen.width);
 					}else if(Input.GetMouseButtonUp(0)){
 						setState(RotateState.STOP);
 					}
@@ -392,8 +390,7 @@ public class UISelectTeam : MonoInstance<UISelectTeam>,UIListEventBase,UIBase {
 		// The name is shown at 0.5 alpha when the list stops and at 0.1 while it moves.
 		imgTeamName.color = new Color(imgTeamName.color.r,imgTeamName.color.g,imgTeamName.color.b,0.5f);
 
-        Material mat = Resources.Load(skinMatNames[index]) as Material;
-        skinRender.material = mat;
+        skinRender.material = Resources.Load(skinMatNames[index]) as Material;
 
         countSwitchCloth++;
 

@@ -58,7 +58,7 @@ public class UIStore : MonoBehaviour, UIBase {
         // many entries.
         for(int i=0;i<txtItemCountList.Length;i++) {
             txtItemCountList[i].setText(GameItem.getItemAmounts((GameItem.Type)i).ToString());
-            txtDescribeList[i].setText(GameItem.getItemDescribe((GameItem.Type)i).ToString());
+            txtDescribeList[i].setText(GameItem.getItemDescribe((GameItem.Type)i));
             txtCoinList[i].setText(GameItem.getItemCost((GameItem.Type)i).ToString());
         }
         for(int i=0;i<btEquipList.Length;i++) {

@@ -576,8 +576,7 @@ public class UIStoreSwiper : MonoInstance<UIStoreSwiper>, UIBase
 
 	int getCenterItemIndex(){
 		for(int i=0;i<swiperItems.Length;i++){
-			float percent = 0;
-			percent = getOffsetedPos(swiperItems[i].transform.position.x);
+			float percent = getOffsetedPos(swiperItems[i].transform.position.x);
 			// An item counts as centered when it lies within half a panel of the offset origin.
 			if(Mathf.Abs(percent)<0.5){
 				return i;

@@ -64,8 +64,8 @@ public class UIUpgrade : MonoBehaviour,UIBase
                         MonoInstance<AudioController>.instance.playSound(AudioName.SKILL_UP);
                         
                         txtDescribeList[i].setText(nameList[i] + upgrageList[i][(int)level]);
-                        txtCoinList[i].setText(UserCenter.getSkillUpgradeCoins((SkillType)i).ToString());
-                        if(UserCenter.isSkillFullUpgrade((SkillType)i))
+                        txtCoinList[i].setText(UserCenter.getSkillUpgradeCoins(skillType).ToString());
+                        if(UserCenter.isSkillFullUpgrade(skillType))
                         {
                             // The cost text is hidden once the skill is maxed.
                             txtCoinList[i].setEnable(false);
@@ -94,8 +94,8 @@ public class UIUpgrade : MonoBehaviour,UIBase
             UpgradeLevel level = UserCenter.getSkillUpgradeLevel(skillType);
             propertyList[i].setProperty((int)level);
             txtDescribeList[i].setText(nameList[i] + upgrageList[i][(int)level]);
-            txtCoinList[i].setText(UserCenter.getSkillUpgradeCoins((SkillType)i).ToString());
-            if (UserCenter.isSkillFullUpgrade((SkillType)i))
+            txtCoinList[i].setText(UserCenter.getSkillUpgradeCoins(skillType).ToString());
+            if (UserCenter.isSkillFullUpgrade(skillType))
             {
                 txtCoinList[i].setEnable(false);
             }
