@@ -50,7 +50,7 @@ namespace GameHost
 
 		static Design()
 		{
-			string[] skins = new string[16];
+			string[] skins = new string[ChampionshipsController.TEAM_COUNT];
 			for( int i = 0 ; i < skins.Length ; i++ )
 			{
 				skins[i] = "skin_" + ( (TeamName)i ).ToString();
@@ -86,14 +86,14 @@ namespace GameHost
 			sizes["UIHeadCoin.MovieTextures"] = 2;
 			sizes["UIHeadVS.textureAddScoreNums"] = 4;
 			sizes["UIGameOver.textureResultList"] = 3;
-			sizes["UIChampionships.groupTeams"] = 16;
+			sizes["UIChampionships.groupTeams"] = ChampionshipsController.TEAM_COUNT;
 			sizes["UIChampionships.knockout8in4Teams"] = 8;
 			sizes["UIChampionships.knockout4in2Teams"] = 4;
 			sizes["UIChampionships.superbowTeams"] = 2;
 			sizes["UIChampionships.textureMatchResultList"] = 3;
 			sizes["UIMainMenu.imgFlags"] = 8;
 			sizes["UIMainMenu.imgLefRight"] = 2;
-			sizes["UIStatistics.txtDataStat"] = 20;
+			sizes["UIStatistics.txtDataStat"] = GameData.STATISTICS_COUNT;
 			sizes["UIStoreSwiper.titles"] = 3;
 			sizes["UIStoreSwiper.flags"] = 3;
 			sizes["UITeamVS.imgUpDown"] = 2;

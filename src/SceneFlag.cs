@@ -170,7 +170,7 @@ public class SceneFlag : MonoInstance<SceneFlag>
         else
         {
             // Red team shadows start at index 6, after the blue team's six.
-            shadows[ index + 6 ].gameObject.active = false;
+            shadows[ index + Team.PLAYER_COUNT ].gameObject.active = false;
         }
     }
 
@@ -182,7 +182,7 @@ public class SceneFlag : MonoInstance<SceneFlag>
         }
         else
         {
-            shadows[ index + 6 ].gameObject.active = true;
+            shadows[ index + Team.PLAYER_COUNT ].gameObject.active = true;
         }
     }
 

@@ -295,17 +295,17 @@ public class Stadium : MonoInstance<Stadium>, UIChangeEvenBase
         downCount = GameData.downCount;
         scrimmageLine = GameData.scrimmageLine;
         targetLine = GameData.targetLine;
-        // 0.9144 m is one yard; if rounding brought the lines within a yard, the scrimmage line is
+        // If rounding brought the lines within a yard, the scrimmage line is
         // moved back one yard behind the target for the saved offensive side.
-        if( Mathf.Abs( targetLine - scrimmageLine ) < 0.9144f )
+        if( Mathf.Abs( targetLine - scrimmageLine ) < MathHelper.METERS_PER_YARD )
         {
             if( GameData.isUserOffensive )
             {
-                scrimmageLine = targetLine - 0.9144f;
+                scrimmageLine = targetLine - MathHelper.METERS_PER_YARD;
             }
             else
             {
-                scrimmageLine = targetLine + 0.9144f;
+                scrimmageLine = targetLine + MathHelper.METERS_PER_YARD;
             }
         }
         gameStep = ( GameStep )GameData.currentGameStep;
@@ -647,13 +647,13 @@ public class Stadium : MonoInstance<Stadium>, UIChangeEvenBase
 	/// </summary>
 	public void checkScrimmageLine()
 	{
-		if( scrimmageLine > endZoneForward.yMin - 0.9144f )
+		if( scrimmageLine > endZoneForward.yMin - MathHelper.METERS_PER_YARD )
 		{
-			scrimmageLine = endZoneForward.yMin - 0.9144f;
+			scrimmageLine = endZoneForward.yMin - MathHelper.METERS_PER_YARD;
 		}
-		else if( scrimmageLine < endZoneBack.yMax + 0.9144f )
+		else if( scrimmageLine < endZoneBack.yMax + MathHelper.METERS_PER_YARD )
 		{
-			scrimmageLine = endZoneBack.yMax + 0.9144f;
+			scrimmageLine = endZoneBack.yMax + MathHelper.METERS_PER_YARD;
 		}
 	}
 }

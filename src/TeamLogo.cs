@@ -29,7 +29,7 @@ public class TeamLogo : MonoInstance<TeamLogo>
 	{
 		if(textures == null)
 		{
-			textures = new Texture[16];
+			textures = new Texture[ChampionshipsController.TEAM_COUNT];
 			for(int i = 0; i < textures.Length; i++)
 			{
 				textures[i] = new Texture();

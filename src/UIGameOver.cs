@@ -370,7 +370,7 @@ public class UIGameOver : MonoInstance<UIGameOver>,UIBase
         int count = 0;
 
         // Checks skill types 0 to 5; a skill counts if affordable now and not fully upgraded.
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < UserCenter.SKILL_TYPE_COUNT; i++)
         {
             if (GameData.coins >= UserCenter.getSkillUpgradeCoins((SkillType)i)
                 && !UserCenter.isSkillFullUpgrade((SkillType)i))

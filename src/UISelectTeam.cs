@@ -70,9 +70,9 @@ public class UISelectTeam : MonoInstance<UISelectTeam>,UIListEventBase,UIBase {
 			return;
 		}
 		alignList.registerEventListener(this);
-		// Must match the Random.Range(0,16) in show. TeamName values 0 to 15 each need a logo and
+		// Must match the Random.Range in show. TeamName values 0 to 15 each need a logo and
 		// a skin material.
-		for(int i=0;i<16;i++){
+		for(int i=0;i<ChampionshipsController.TEAM_COUNT;i++){
 			GameObject toAdd = Instantiate(ojItemTemplate) as GameObject;
 			toAdd.transform.position = itemStandardPos;
 			toAdd.guiTexture.texture = MonoInstance<TeamLogo>.instance.getLogo((TeamName)i);
@@ -293,7 +293,7 @@ public class UISelectTeam : MonoInstance<UISelectTeam>,UIListEventBase,UIBase {
 		// First launch: no back button, a random team in the centre, and the welcome dialog.
 		if(!GameData.hasSelectTeam){
 			btBack.gameObject.active = false;
-			alignList.setItemToCenter(Random.Range(0,16));
+			alignList.setItemToCenter(Random.Range(0,ChampionshipsController.TEAM_COUNT));
             showDialog(true);
         }else{
 			alignList.setItemToCenter((int)UserCenter.getTeamName());

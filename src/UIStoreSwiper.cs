@@ -446,7 +446,7 @@ public class UIStoreSwiper : MonoInstance<UIStoreSwiper>, UIBase
 		if (middlePos > 0) {
 			// Past an outer panel the snap goes back to it. For example, 1.1 gives -0.1.
 			if (middlePos > space) {
-				remainLengthToAlign = - (middlePos - 1);
+				remainLengthToAlign = - (middlePos - space);
 			}else{
 				// A fast release snaps in the direction of the swipe, and a slow one snaps to the
 				// nearest panel. For example, 0.7 gives +0.3.
@@ -455,8 +455,8 @@ public class UIStoreSwiper : MonoInstance<UIStoreSwiper>, UIBase
 				}else{
 					float stickPercent = 0.5f;
 					float remain = middlePos % space;
-					if(remain > 1 * stickPercent){
-						remainLengthToAlign = 1 - remain;
+					if(remain > space * stickPercent){
+						remainLengthToAlign = space - remain;
 					}else{
 						remainLengthToAlign = -remain;
 					}
@@ -471,7 +471,7 @@ public class UIStoreSwiper : MonoInstance<UIStoreSwiper>, UIBase
 				}else{
 					float stickPercent = 0.5f;
 					float remain = middlePos % space;
-					if(remain < -1 * stickPercent){
+					if(remain < -space * stickPercent){
 						remainLengthToAlign = -space - remain;
 					}else{
 						remainLengthToAlign = -remain;
@@ -497,7 +497,7 @@ public class UIStoreSwiper : MonoInstance<UIStoreSwiper>, UIBase
 	float getToStandardLengthBySpeedDirection(float speed){
 		if(middlePos>0){
 			if(speed>0){
-				return 1 - middlePos;
+				return space - middlePos;
 			}else{
 				return 0 - middlePos;
 			}

@@ -33,7 +33,7 @@ public class UIUpgrade : MonoBehaviour,UIBase
     {
         // Every array here is indexed by SkillType, so exactly six entries are expected. A
         // mismatch is only logged, and only when debug logging is on.
-        if (btUpgradeList.Length != propertyList.Length || btUpgradeList.Length != 6)
+        if (btUpgradeList.Length != propertyList.Length || btUpgradeList.Length != UserCenter.SKILL_TYPE_COUNT)
         {
             if (GameController.isDebugLog)
             {

@@ -125,7 +125,7 @@ public class ChampionshipsTests : Game
 			Assert.Same( ChampionshipsController.groups[i].teamsData[0], pair.team1 );
 			Assert.Same( ChampionshipsController.groups[i ^ 1].teamsData[1], pair.team2 );
 		}
-		MatchData match = user().getMatch( 3 );
+		MatchData match = user().getMatch( ChampionshipsController.GROUP_ROUND_COUNT );
 		int slot = (int)match.horizontalType * 4 + (int)match.verticalType * 2 + (int)match.pairPositionType;
 		ChampionshipsPair userPair = ChampionshipsController.knockout8in4Pairs[slot / 2];
 		Assert.Same( user(), slot % 2 == 0 ? userPair.team1 : userPair.team2 );
@@ -140,7 +140,7 @@ public class ChampionshipsTests : Game
 		newSeason();
 		playGroupStage( 21, 0 );
 		ChampionshipsController.recordUserMatch( 14, 14 );
-		Assert.True( user().getMatch( 3 ).isWin );
+		Assert.True( user().getMatch( ChampionshipsController.GROUP_ROUND_COUNT ).isWin );
 		Assert.Equal( -1, ChampionshipsController.getSeasonEndDialogIndex() );
 		Assert.NotNull( ChampionshipsController.getCurrentUserOpponent() );
 	}

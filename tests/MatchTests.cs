@@ -123,7 +123,7 @@ public class MatchTests : Game
 		run( "wait 8" );
 		Assert.Equal( UIGameOver.GameOverInfoState.STOP , UIGameOver.state );
 		run( "click btBack\nclick btRestart\nwait 3" );
-		Assert.Equal( 0 , Engine.loadedLevel );
+		Assert.Equal( Levels.MENU , Engine.loadedLevel );
 	}
 
 	[Fact]
@@ -218,7 +218,7 @@ public class MatchTests : Game
 		endDown( DownResultType.TACKLED , -6 );
 		Assert.True( GameData.hasSavedProgress );
 		run( "tap 0.5 0.5\nwait 2\nclick btRun\nwait 2\nkey escape\nclick btMainMenu\nwait 3" );
-		Assert.Equal( 0 , Engine.loadedLevel );
+		Assert.Equal( Levels.MENU , Engine.loadedLevel );
 
 		reload();
 		Assert.Equal( "UIPause" , Host.currentScreen() );
@@ -339,6 +339,6 @@ public class MatchTests : Game
 		Assert.True( UIGameOver.isShowDialog );
 		Assert.Equal( stadium.blueTeam.score >= stadium.redTeam.score ? 0 : 4 , UIGameOver.indexDialogDescribe );
 		run( "click btBack\nclick btOk\nclick btNext\nwait 3" );
-		Assert.Equal( 0 , Engine.loadedLevel );
+		Assert.Equal( Levels.MENU , Engine.loadedLevel );
 	}
 }

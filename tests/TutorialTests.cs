@@ -68,6 +68,6 @@ public class TutorialTests : Game
 		Assert.Equal( "Tutorial" , screen() );
 		startTutorial( GameMode.TUTORIAL );
 		run( "key escape\nwait 3" );
-		Assert.Equal( 0 , Engine.loadedLevel );
+		Assert.Equal( Levels.MENU , Engine.loadedLevel );
 	}
 }
