@@ -7,7 +7,7 @@ public class OperationHint : MonoInstance<OperationHint>
 {
 	public GameObject[] hints;
 
-	public void playerHint( OperationHintType type )
+	public void playHint( OperationHintType type )
 	{
 		hints[ ( int )type ].SetActiveRecursively( true );
 	}

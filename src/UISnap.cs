@@ -29,7 +29,7 @@ public class UISnap : MonoBehaviour ,UIBase
 			Stadium.getInstance().blueTeam.isOffensive &&
 			Stadium.getInstance().offensiveType != OffensiveType.FIELD_GOAL){
 			
-			MonoInstance<OperationHint>.instance.playerHint(OperationHintType.CHANGE_FORMATION);
+			MonoInstance<OperationHint>.instance.playHint(OperationHintType.CHANGE_FORMATION);
 		}else{
 			ojChangeFormation.SetActiveRecursively(false);
 		}
